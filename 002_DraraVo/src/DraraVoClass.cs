@@ -225,7 +225,7 @@ namespace DraraVo
                                     (uint)hostkey.Length);
                             }
                             xml = System.Text.Encoding.Unicode.GetString(data,
-                                header.Length + errHolder.Length + 4, data.Length - (header.Length + errHolder.Length + 4));
+                                header.Length + errHolder.Length + 4, cb);
                             success = true;
                         }
                     }
@@ -310,7 +310,7 @@ namespace DraraVo
                                         (uint)sesskey.Length);
                                 }                                                                
                                 xml = System.Text.Encoding.Unicode.GetString(data,
-                                    header.Length + errHolder.Length + 4, data.Length - (header.Length + errHolder.Length + 4));
+                                    header.Length + errHolder.Length + 4, cb);
                                 success = true;
                             }
                         }
@@ -410,7 +410,7 @@ namespace DraraVo
                                         (uint)sesskey.Length);
                                 }
                                 xml = System.Text.Encoding.Unicode.GetString(data,
-                                        header.Length + errHolder.Length + 4, data.Length - (header.Length + errHolder.Length + 4));
+                                        header.Length + errHolder.Length + 4, cb);
                                 if (outFileData != null)
                                 {
                                     // copy the trailing file data
