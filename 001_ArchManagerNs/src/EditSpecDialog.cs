@@ -94,8 +94,7 @@ namespace ArchManagerNs
                 }
                 else
                 {
-                    System.Type type = System.Type.GetTypeFromCLSID(new Guid("C1C84B33-263C-4347-8B4A-9B47E5BD0AA3"));
-                    specGroup = (AMServeLib.SpecificationGroup)System.Activator.CreateInstance(type);
+                    specGroup = new AMServeLib.SpecificationGroup(); // "C1C84B33-263C-4347-8B4A-9B47E5BD0AA3"
 
                     Utility.Host.AMUser.AddSpecificationGroup(specGroup);
                 }

@@ -324,7 +324,7 @@ namespace ArchManagerNs
                 // pass.
                 if (templateJob != null)
                 {
-                    int jobId = templateJob.Id;
+                    string jobId = templateJob.Id;
                     pageTemplate.setDefaultJob(jobId);
                 }
             }
@@ -379,10 +379,8 @@ namespace ArchManagerNs
                     }
                     else // Lets make a new job.
                     {
-                        // A new job is created as a COM object from its class id. CreateInstance
-                        // throws if that class is not registered.
-                        Type jobType = Type.GetTypeFromCLSID(new Guid("C128B698-E731-4BFB-BD91-18DD44AF2C45")); // "C128B698-E731-4BFB-BD91-18DD44AF2C45" = cls_Job
-                        job = (AMServeLib.Job)Activator.CreateInstance(jobType);
+                        // A new job is created through its coclass, whose class id is cls_Job.
+                        job = new AMServeLib.Job(); // "C128B698-E731-4BFB-BD91-18DD44AF2C45" = cls_Job
                     }
                     if (job != null)
                     {            

@@ -130,6 +130,10 @@ namespace ArchManagerNs {
         private void listBox_foldersToExclude_SelectedIndexChanged( object sender, EventArgs e ) {
             button_removeFolderToExclude.Enabled = true;
         }
+
+        private void textBox_folderWildcardToExclude_TextChanged( object sender, EventArgs e ) {
+            button_addWildCard.Enabled = true;
+        }
         #endregion
 
         #region Component Designer generated code
@@ -164,6 +168,7 @@ namespace ArchManagerNs {
             this.textBox_folderWildcardToExclude.Name = "textBox_folderWildcardToExclude";
             this.textBox_folderWildcardToExclude.Size = new System.Drawing.Size(392, 20);
             this.textBox_folderWildcardToExclude.TabIndex = 2;
+            this.textBox_folderWildcardToExclude.TextChanged += new System.EventHandler(this.textBox_folderWildcardToExclude_TextChanged);
             // 
             // button_browseExcludeFolders
             // 

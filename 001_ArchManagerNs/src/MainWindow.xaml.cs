@@ -173,6 +173,42 @@ namespace ArchManagerNs
 
     #region methods
 
+    public MainWindow()
+    {
+      // The list bindings read these once, so they exist before the XAML loads.
+      mJobCollection = new ObservableCollection<JobDataObject>();
+      mArchiveCollection = new ObservableCollection<ArchiveDataObject>();
+      mHistoryCollection = new ObservableCollection<HistoryDataObject>();
+      mScheduledCollection = new ObservableCollection<ScheduledDataObject>();
+
+      mAM = new AMServeLib.AMHost();
+      Utility.Host = this;
+      mDevices = mAM.GetDevices();
+
+      InitializeComponent();
+
+      mContextMenuItem = new System.Windows.Forms.MenuItem(ProductResources.str_exit, mContextMenuItem_Click);
+      mContextMenu = new System.Windows.Forms.ContextMenu(new System.Windows.Forms.MenuItem[] { mContextMenuItem });
+      mNotifyIcon = new NotifyIcon();
+      mNotifyIcon.Icon = System.Drawing.Icon.FromHandle(ProductResources.am128.GetHicon());
+      mNotifyIcon.Text = Utility.ProductShortName;
+      mNotifyIcon.ContextMenu = mContextMenu;
+      mNotifyIcon.BalloonTipClicked += mNotifyIcon_BalloonTipClicked;
+      mNotifyIcon.MouseDoubleClick += mNotifyIcon_MouseDoubleClick;
+
+      // A normal start shows the full status; a /S start begins in tray mode from Window_Loaded.
+      mbDisplayFullStatus = !App.IsStartupMinimized;
+      mperiodicTimer = new System.Timers.Timer(mStandardTimerDelay);
+      mperiodicTimer.Elapsed += OnTimedEvent;
+      mperiodicTimer.Enabled = mbDisplayFullStatus;
+
+      Top = Properties.Settings.Default.MainWindowTop;
+      Left = Properties.Settings.Default.MainWindowLeft;
+      Height = Properties.Settings.Default.MainWindowHeight;
+      Width = Properties.Settings.Default.MainWindowWidth;
+      WindowState = Properties.Settings.Default.MainWindowState;
+    }
+
     /// <summary>
     /// Gets the observable job collection for this instance.
     /// This is to allow for proper binding of the data items to the listview element.
@@ -702,7 +738,7 @@ namespace ArchManagerNs
       }
     }
 
-    private void ShowBalloonTip(string Text, string Title, ToolTipIcon IconType)
+    private void ShowBalloonTip(string Title, string Text, ToolTipIcon IconType)
     {
       mNotifyIcon.BalloonTipText = Text;
       mNotifyIcon.BalloonTipTitle = Title;
@@ -753,7 +789,7 @@ namespace ArchManagerNs
                 if (reader.Name == "Group")
                 {
                   // Allocate a specification group
-                  g = (SpecificationGroup)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("C1C84B33-263C-4347-8B4A-9B47E5BD0AA3")));
+                  g = new SpecificationGroup(); // "C1C84B33-263C-4347-8B4A-9B47E5BD0AA3"
                 }
                 else if (reader.Name == "Name")
                 {
@@ -1447,7 +1483,7 @@ namespace ArchManagerNs
 
             // One notification object is refilled by each call; IsValid turning false marks the
             // end of the search.
-            EventNotification evt = (EventNotification)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("66C3A27D-8D5C-4F42-9D0C-706B80BE289D")));
+            EventNotification evt = new EventNotification(); // "66C3A27D-8D5C-4F42-9D0C-706B80BE289D"
 
             long lSearchId = Utility.Host.AMEngine.OpenHistoryEventSearch();
 
@@ -1642,7 +1678,7 @@ namespace ArchManagerNs
             }
             else
             {
-              EventNotification eventNotification = (EventNotification)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("66C3A27D-8D5C-4F42-9D0C-706B80BE289D")));
+              EventNotification eventNotification = new EventNotification(); // "66C3A27D-8D5C-4F42-9D0C-706B80BE289D"
               int seIndex = 0;
 
               while (true)
@@ -1757,7 +1793,7 @@ namespace ArchManagerNs
         }
         else
         {
-          EventNotification notification = (EventNotification)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("66C3A27D-8D5C-4F42-9D0C-706B80BE289D")));
+          EventNotification notification = new EventNotification(); // "66C3A27D-8D5C-4F42-9D0C-706B80BE289D"
 
           Utility.Host.AMEngine.GetScheduledEventFromId(guid, notification);
 
@@ -1785,7 +1821,7 @@ namespace ArchManagerNs
       {
         HistoryDataObject hd = (HistoryDataObject)listView_history.SelectedItem;
         string guid = hd.Guid;
-        EventNotification notification = (EventNotification)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("66C3A27D-8D5C-4F42-9D0C-706B80BE289D")));
+        EventNotification notification = new EventNotification(); // "66C3A27D-8D5C-4F42-9D0C-706B80BE289D"
 
         Utility.Host.AMEngine.GetHistoryEventFromId(guid, notification);
 

@@ -239,7 +239,7 @@ namespace ArchManagerNs
                             pnewRestoreFileData.IsFolder = false;
                             pnewRestoreFileData.Name = sName;
                             pnewRestoreFileData.Size = pageFilename.GetRestoreItemSize(iIndex);
-                            pnewRestoreFileData.VersionId = pageFolder.GetRestoreItemVersionId(iIndex);
+                            pnewRestoreFileData.VersionId = pageFilename.GetRestoreItemVersionId(iIndex);
                             newboolArchive.AddRecoveryItem(pnewRestoreFileData, false);
 
                             iIndex++;
