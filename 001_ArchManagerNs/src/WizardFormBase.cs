@@ -25,6 +25,9 @@ namespace ArchManagerNs
         public WizardFormBase()
         {
             InitializeComponent();
+            // Mono raises Load while it creates the handle, before the form knows its thread; a
+            // handle made here lets a worker's Invoke during Load wait for this thread.
+            CreateHandle();
         }
 
         public PageChain PageChain
