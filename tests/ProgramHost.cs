@@ -38,8 +38,7 @@ namespace Tests
 		public User AMUser { get { return engine.GetUser(); } }
 		public Devices AMDevices { get { return engine.GetDevices(); } }
 		public string TargetDiagnosticPath { get { return Path.GetTempPath(); } }
-		public string OpenedUrl;
-		public void OpenUrl(string url) { OpenedUrl = url; }
+		public void OpenUrl(string url) { }
 
 		// a new folder holding the given files (relative path -> text)
 		public static string MakeFolder(params string[] files)

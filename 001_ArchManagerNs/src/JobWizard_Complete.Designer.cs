@@ -39,7 +39,6 @@ namespace ArchManagerNs {
 			this.textBox_jobName.Name = "textBox_jobName";
 			this.textBox_jobName.Size = new System.Drawing.Size( 390, 20 );
 			this.textBox_jobName.TabIndex = 2;
-			this.textBox_jobName.TextChanged += new System.EventHandler( this.textBox_jobName_TextChanged );
 			// 
 			// JobWizard_Complete
 			// 

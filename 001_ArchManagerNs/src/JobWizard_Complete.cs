@@ -17,8 +17,7 @@ namespace ArchManagerNs {
 
 		public void InitPage() {
 
-			// Finish is enabled once the job has a name.
-			ButtonStateNext &= ~WizardButtonState.Enabled;
+			ButtonStateNext |= WizardButtonState.Enabled;
 			ButtonStateCancel |= WizardButtonState.Enabled;
 
 			InitializeComponent();
@@ -42,16 +41,6 @@ namespace ArchManagerNs {
 
 		public void setDefaultsForJob( Job job ) {
 			textBox_jobName.Text = job.FriendlyName;
-		}
-
-		private void textBox_jobName_TextChanged( object sender, EventArgs e ) {
-			if( textBox_jobName.Text.Length > 0 ) {
-				ButtonStateNext |= WizardButtonState.Enabled;
-			}
-			else {
-				ButtonStateNext &= ~WizardButtonState.Enabled;
-			}
-			ParentWizardForm.UpdateWizardForm( this );
 		}
 	}
 }
