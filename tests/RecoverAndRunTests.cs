@@ -31,10 +31,11 @@ namespace Tests
 			return job;
 		}
 
+		// the archive of the job's latest run
 		internal static ArchiveData ArchiveOf(Job job)
 		{
 			User user = ProgramHost.Instance.AMUser;
-			for (int i = 0; i < user.ArchiveCount; i++)
+			for (int i = user.ArchiveCount - 1; i >= 0; i--)
 				if (user.GetArchiveAtIndex(i).AssociatedJobId == job.Id)
 					return user.GetArchiveAtIndex(i);
 			return null;
@@ -89,7 +90,7 @@ namespace Tests
 				status = ProgramHost.Instance.AMUser.GetActiveStatus();
 			status.GetParentJob().Cancel();
 			ProgramHost.WaitFor(() => bigJob.State == ActivityState.AS_Cancelled);
-			Assert.Empty(CatalogueFiles(ArchiveOf(bigJob)));
+			Assert.Null(ArchiveOf(bigJob));
 			Assert.NotNull(FindEvent(bigJob, EventType.ET_JobCancelled));
 		}
 
@@ -202,6 +203,37 @@ namespace Tests
 				Where(wizard, alt, true);
 			}));
 			Assert.Equal("a.txt", File.ReadAllText(Path.Combine(recovered, "a.txt")));
+		}
+
+		[Fact]
+		public void RecoverWizardByDateRecoversTheTopFoldersAsTheyWereAtThePickedTime()
+		{
+			string src = ProgramHost.MakeFolder("a.txt", "sub/c.txt");
+			Job job = RunNewJob(src);
+			ulong first = ArchiveOf(job).VersionId;
+			File.WriteAllText(Path.Combine(src, "b.txt"), "b.txt");
+			Run(job);
+			string alt = ProgramHost.MakeFolder();
+			string recovered = Path.Combine(alt, src.TrimStart('/'));
+			ProgramHost.WaitForEvent(EventType.ET_RecoveryCompleted, () => Ui.Run(delegate
+			{
+				RecoverWizard wizard = new RecoverWizard();
+				wizard.archiveId = ArchiveOf(job).Id;
+				wizard.Show();
+				Ui.Find<RadioButton>(wizard, "radioButton_byDate").Checked = true;
+				Ui.Click(wizard, "buttonNext");
+				ListBox folders = Ui.Find<ListBox>(wizard, "listBox_folders");
+				Assert.Single(folders.Items);
+				Ui.Click(wizard, "buttonBack");
+				Assert.Empty(folders.Items);
+				Ui.Click(wizard, "buttonNext");
+				Ui.Find<DateTimePicker>(wizard, "dateTimePicker_date").Value = Utility.versionIdToDateTime(first.ToString());
+				Ui.Click(wizard, "buttonNext");
+				Where(wizard, alt, false);
+			}));
+			Assert.Equal("a.txt", File.ReadAllText(Path.Combine(recovered, "a.txt")));
+			Assert.Equal("sub/c.txt", File.ReadAllText(Path.Combine(recovered, "sub", "c.txt")));
+			Assert.False(File.Exists(Path.Combine(recovered, "b.txt")));
 		}
 	}
 }

@@ -382,7 +382,7 @@ namespace ArchManagerNs
 
     private void listView_jobs_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-      enableButtons(true);
+      enableButtons(listView_jobs.SelectedItem != null);
     }
 
     private void button_createJob_Click(object sender, RoutedEventArgs e)

@@ -81,8 +81,8 @@ namespace ArchManagerNs
         }
 
         /// <summary>
-        /// Set this before the form loads. The folder and file name pages receive the id when they
-        /// are constructed in Load, so a value set later does not reach them.
+        /// Set this before the form loads. The folder, file name and date pages receive the id when
+        /// they are constructed in Load, so a value set later does not reach them.
         /// </summary>
         public string archiveId { set { _archiveId = value; } }
 
@@ -105,7 +105,7 @@ namespace ArchManagerNs
             pageHow = new RecoverWizard_How(this, ArchManagerNs.WizardPageType.Start);
             pageFolder = new RecoverWizard_ByFolder(this, _archiveId);
             pageFilename = new RecoverWizard_ByFilename(this, _archiveId);
-            pageDate = new RecoverWizard_ByDate(this);
+            pageDate = new RecoverWizard_ByDate(this, _archiveId);
             pageWhere = new RecoverWizard_Where(this);
             pageComplete = new RecoverWizard_Complete(this, ArchManagerNs.WizardPageType.Stop);
 
@@ -135,7 +135,7 @@ namespace ArchManagerNs
 
         /// <summary>
         /// Runs on every page activation. It keeps Back and Next in step with the page type, and
-        /// lets the folder and file name pages fill their views each time they are shown.
+        /// lets the folder, file name and date pages fill their views each time they are shown.
         /// </summary>
         private void WizardPageActivated(object sender, WizardPageActivateArgs e)
         {
@@ -167,6 +167,14 @@ namespace ArchManagerNs
             {
                 pageFilename.displayView();
             }
+            if (e.ActivatedPage == pageDate)
+            {
+                pageDate.initializeFolderList();
+            }
+            if (e.ActivatedPage == pageHow)
+            {
+                pageDate.clearFolderList();
+            }
         }
 
         private void buttonBack_Click(object sender, EventArgs e)
@@ -197,7 +205,7 @@ namespace ArchManagerNs
                     // closes and didLaunchRecoverOperation stays false.
                     if (newboolArchive != null)
                     {
-                        // NOTE: Two seperate parts to building the Restore Item List!
+                        // NOTE: Three seperate parts to building the Restore Item List!
                         // Part 1: Folder Browsing Page List
                         int iIndex = 0;
                         Utility.RestoreItemType iType = Utility.RestoreItemType.eUnknown;
@@ -242,6 +250,23 @@ namespace ArchManagerNs
                             pnewRestoreFileData.VersionId = pageFilename.GetRestoreItemVersionId(iIndex);
                             newboolArchive.AddRecoveryItem(pnewRestoreFileData, false);
 
+                            iIndex++;
+                        }
+                        // Part 3: Date Page List, each top folder at the picked date
+                        iIndex = 0;
+                        while (true)
+                        {
+                            sName = pageDate.GetRestoreItemName(iIndex);
+
+                            if (sName.Length == 0)
+                                break;
+
+                            AMServeLib.FileObject pnewRestoreFileData = new AMServeLib.FileObject();
+                            pnewRestoreFileData.IsFolder = true;
+                            pnewRestoreFileData.Name = sName;
+                            pnewRestoreFileData.Size = pageDate.GetRestoreItemSize(iIndex);
+                            pnewRestoreFileData.VersionId = pageDate.GetRestoreItemVersionId(iIndex);
+                            newboolArchive.AddRecoveryItem(pnewRestoreFileData, pageDate.GetRestoreItemType(iIndex) == ArchManagerNs.Utility.RestoreItemType.eSubFolders);
                             iIndex++;
                         }
                         // Find out if the user specified an alternate location

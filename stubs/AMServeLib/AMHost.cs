@@ -23,6 +23,11 @@ namespace AMServeLib
         public static bool ScheduleChanged = true;
         public static bool Paused;
 
+        /// <summary>
+        /// Runs the scheduled jobs that have come due, every few seconds.
+        /// </summary>
+        static readonly Timer scheduler = new Timer(AMHostClass.RunDueJobs, null, 3000, 3000);
+
         static long lastHandle;
         static readonly Queue<ThreadStart> work = new Queue<ThreadStart>();
         static bool working;
@@ -134,6 +139,7 @@ namespace AMServeLib
     public class AMHostClass : AMHost
     {
         static readonly Dictionary<long, Queue<EventRecord>> searches = new Dictionary<long, Queue<EventRecord>>();
+        static DateTime scheduledUntil = DateTime.Now;
 
         public User GetUser()
         {
@@ -267,6 +273,27 @@ namespace AMServeLib
         }
 
         /// <summary>
+        /// While scheduled events are not paused, runs each job whose next run has come since the
+        /// last look, as RunJob runs it, unless it is running already; the Upcoming list then moves
+        /// on to the next date.
+        /// </summary>
+        internal static void RunDueJobs(object state)
+        {
+            List<Job> due = new List<Job>();
+            lock (Engine.Sync)
+            {
+                DateTime now = DateTime.Now;
+                if (!Engine.Paused)
+                    due = Engine.User.Jobs.FindAll(j => j.State != ActivityState.AS_Running && NextRun(j, scheduledUntil) <= now);
+                scheduledUntil = now.AddTicks(1);
+                if (due.Count > 0)
+                    Engine.ScheduleChanged = true;
+            }
+            foreach (Job job in due)
+                Engine.User.RunJob(job);
+        }
+
+        /// <summary>
         /// The first time at or after both now and the trigger date that the job's rule gives: the
         /// trigger's minute of each hour, its time of each day, its day of each month, or its time
         /// on each chosen week day (weekly and selectable days).
@@ -281,7 +308,7 @@ namespace AMServeLib
                 case ScheduleRuleType.SRT_None:
                     return null;
                 case ScheduleRuleType.SRT_Hourly:
-                    at = start.Date.AddHours(start.Hour).AddMinutes(trigger.Minute).AddSeconds(trigger.Second);
+                    at = start.Date.AddHours(start.Hour) + TimeSpan.FromTicks(trigger.Ticks % TimeSpan.TicksPerHour);
                     return at >= start ? at : at.AddHours(1);
                 case ScheduleRuleType.SRT_Daily:
                     return at >= start ? at : at.AddDays(1);

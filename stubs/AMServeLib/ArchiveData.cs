@@ -34,7 +34,8 @@ namespace AMServeLib
     }
 
     /// <summary>
-    /// One job's archive. Paths in the catalogue take the Windows form that the recover pages
+    /// One run's archive. The archives of a job share its catalogue and logs, and each shows the
+    /// catalogue up to its own version. Paths in the catalogue take the Windows form that the recover pages
     /// build: backslash separators, and on a system with "/" separators a leading backslash for
     /// the root, so "/home/a/b.txt" is "\home\a\b.txt" and its top folder is "\home".
     /// </summary>
@@ -45,17 +46,22 @@ namespace AMServeLib
         /// <summary>
         /// Each file's versions, oldest first, by its catalogue path.
         /// </summary>
-        readonly Dictionary<string, List<FileVersion>> catalogue = new Dictionary<string, List<FileVersion>>();
-        readonly Dictionary<string, List<string>> logs = new Dictionary<string, List<string>>();
+        readonly Dictionary<string, List<FileVersion>> catalogue;
+        readonly Dictionary<string, List<string>> logs;
         readonly List<string> reportLog = new List<string>();
         readonly Dictionary<long, Queue<FileObjectClass>> listings = new Dictionary<long, Queue<FileObjectClass>>();
         readonly Dictionary<long, Queue<string>> readings = new Dictionary<long, Queue<string>>();
         internal readonly List<RecoveryItem> RecoveryItems = new List<RecoveryItem>();
-        internal int IncrementalsSinceFull = -1;
+        internal int IncrementalsSinceFull;
         internal volatile bool CancelRequested;
 
-        internal ArchiveData(string jobId)
+        /// <summary>
+        /// A run's archive, sharing the catalogue and logs of the job's previous archive, if any.
+        /// </summary>
+        internal ArchiveData(string jobId, ArchiveData previous)
         {
+            catalogue = previous != null ? previous.catalogue : new Dictionary<string, List<FileVersion>>();
+            logs = previous != null ? previous.logs : new Dictionary<string, List<string>>();
             Id = Guid.NewGuid().ToString();
             AssociatedJobId = jobId;
             AssociatedDeviceId = "";
@@ -74,7 +80,7 @@ namespace AMServeLib
         public ActivityState State { get; internal set; }
 
         /// <summary>
-        /// The latest version's id, 0 before the first.
+        /// The version of the archive's run, 0 before it is committed.
         /// </summary>
         public ulong VersionId { get; private set; }
 
@@ -143,13 +149,13 @@ namespace AMServeLib
         }
 
         /// <summary>
-        /// The time of a new version: now to the second, and after the latest version.
+        /// The time of a new version: now to the second, and after the previous archive's version.
         /// </summary>
-        internal DateTime NextVersionTime()
+        internal static DateTime NextVersionTime(ArchiveData previous)
         {
             DateTime now = DateTime.Now;
             now = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond));
-            return VersionId != 0 && ToVersionId(now) <= VersionId ? DateTime.ParseExact(VersionId.ToString(), "yyyyMMddHHmmss", CultureInfo.InvariantCulture).AddSeconds(1) : now;
+            return previous != null && ToVersionId(now) <= previous.VersionId ? DateTime.ParseExact(previous.VersionId.ToString(), "yyyyMMddHHmmss", CultureInfo.InvariantCulture).AddSeconds(1) : now;
         }
         #endregion
 
@@ -161,7 +167,7 @@ namespace AMServeLib
                 return catalogue.TryGetValue(CataloguePath(segments), out versions) ? versions[versions.Count - 1] : null;
         }
 
-        internal void Commit(List<FileVersion> versions, ArchiveType type, DateTime time)
+        internal void Commit(List<FileVersion> versions, ArchiveType type, DateTime time, int incrementalsSinceFull)
         {
             foreach (FileVersion version in versions)
             {
@@ -175,13 +181,13 @@ namespace AMServeLib
             VersionId = ToVersionId(time);
             Date = time;
             Type = type;
-            IncrementalsSinceFull = type == ArchiveType.ART_Full ? 0 : IncrementalsSinceFull + 1;
+            IncrementalsSinceFull = incrementalsSinceFull;
         }
 
         /// <summary>
         /// The versions that a recovery item stands for: its file, or the files in its folder (and
-        /// in the folders below when asked), each at its latest version up to the item's version
-        /// (any, when that is 0).
+        /// in the folders below when asked), each at its latest version up to the archive's and
+        /// the item's version (when that is not 0).
         /// </summary>
         internal List<FileVersion> Resolve(RecoveryItem item)
         {
@@ -193,7 +199,7 @@ namespace AMServeLib
                 {
                     string[] path = versions[0].Segments;
                     bool wanted = item.IsFolder ? path.Length > target.Length && (item.WithSubfolders || path.Length == target.Length + 1) : path.Length == target.Length;
-                    FileVersion version = versions.FindLast(v => item.VersionId == 0 || v.VersionId <= item.VersionId);
+                    FileVersion version = versions.FindLast(v => v.VersionId <= VersionId && (item.VersionId == 0 || v.VersionId <= item.VersionId));
                     if (wanted && StartsWith(path, target) && version != null)
                         found.Add(version);
                 }
@@ -203,7 +209,8 @@ namespace AMServeLib
 
         /// <summary>
         /// Lists the sub-folders or the files (one entry per version) of a catalogue folder, ""
-        /// being the top, counting only versions up to the given one (any, when it is 0). Returns
+        /// being the top, counting only versions up to the archive's and the given one (when it is
+        /// not 0). Returns
         /// 0, with the file object not valid, when there are none.
         /// </summary>
         public long GetFirstFileObject(string path, FileObjectSearch type, ulong version, FileObject fileObject)
@@ -219,7 +226,7 @@ namespace AMServeLib
                         continue;
                     foreach (FileVersion v in versions)
                     {
-                        if (version != 0 && v.VersionId > version)
+                        if (v.VersionId > VersionId || (version != 0 && v.VersionId > version))
                             continue;
                         if (type == FileObjectSearch.FOS_File && file.Length == folder.Length + 1)
                         {
@@ -238,7 +245,8 @@ namespace AMServeLib
         }
 
         /// <summary>
-        /// Lists, by catalogue path, the versions of the files whose name holds the text.
+        /// Lists, by catalogue path, the versions up to the archive's of the files whose name holds
+        /// the text.
         /// </summary>
         public long SearchFirstFileObject(string text, FileObject fileObject)
         {
@@ -249,7 +257,7 @@ namespace AMServeLib
                 {
                     string[] file = versions[0].Segments;
                     if (file[file.Length - 1].IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
-                        foreach (FileVersion v in versions)
+                        foreach (FileVersion v in versions.FindAll(f => f.VersionId <= VersionId))
                             found.Add(new FileObjectClass { Name = CataloguePath(file), Size = v.Size, VersionId = v.VersionId });
                 }
             }
@@ -262,7 +270,7 @@ namespace AMServeLib
         }
 
         /// <summary>
-        /// Lists a file's versions, oldest first.
+        /// Lists a file's versions up to the archive's, oldest first.
         /// </summary>
         public long GetFirstFileObjectVersion(string path, FileObject fileObject)
         {
@@ -271,7 +279,7 @@ namespace AMServeLib
             lock (Engine.Sync)
             {
                 if (catalogue.TryGetValue(CataloguePath(Segments(path)), out versions))
-                    foreach (FileVersion v in versions)
+                    foreach (FileVersion v in versions.FindAll(f => f.VersionId <= VersionId))
                         found.Add(new FileObjectClass { Name = CataloguePath(v.Segments), Size = v.Size, VersionId = v.VersionId });
             }
             return Open(found, fileObject);

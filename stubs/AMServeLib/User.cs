@@ -169,7 +169,7 @@ namespace AMServeLib
         }
 
         /// <summary>
-        /// True once after a run has listed or updated an archive.
+        /// True once after a run has listed an archive.
         /// </summary>
         public bool NewArchiveAvailable
         {
@@ -236,24 +236,27 @@ namespace AMServeLib
         }
 
         /// <summary>
-        /// Records each file's path, size and time in the job's archive as a new version: all of
-        /// them in a full run, only the new and changed ones in an incremental run. A run is full
-        /// when the archive has no full version yet, or when the job allows incremental runs
-        /// between full ones and has had its number of them. A cancelled run records nothing.
+        /// Records each file's path, size and time in the job's catalogue as a new version, and
+        /// lists the run as an archive of its own: all of the files in a full run, only the new and
+        /// changed ones in an incremental run. A run is full when the job has no archive yet, or
+        /// when the job allows incremental runs between full ones and has had its number of them.
+        /// A cancelled run records nothing, and its last event names the job's previous archive.
         /// </summary>
         void Run(JobClass job)
         {
             DateTime started = DateTime.Now;
             Status status = new Status(job, null);
             ArchiveData archive;
+            ArchiveData previous;
             string logId;
             bool full;
             lock (Engine.Sync)
             {
-                archive = Archives.Find(a => a.AssociatedJobId == job.Id) ?? new ArchiveData(job.Id);
+                previous = Archives.FindLast(a => a.AssociatedJobId == job.Id);
+                archive = new ArchiveData(job.Id, previous);
                 archive.FriendlyName = job.FriendlyName;
                 archive.AssociatedDeviceId = job.Device != null ? job.Device.Id : "";
-                full = archive.IncrementalsSinceFull < 0 || (!job.IncrementalOnly && archive.IncrementalsSinceFull >= job.MaximumIncrementalCount);
+                full = previous == null || (!job.IncrementalOnly && previous.IncrementalsSinceFull >= job.MaximumIncrementalCount);
                 logId = archive.NewLog();
                 job.CancelRequested = false;
                 job.State = ActivityState.AS_Running;
@@ -283,7 +286,7 @@ namespace AMServeLib
             ulong bytes = 0;
             DateTime versionTime;
             lock (Engine.Sync)
-                versionTime = archive.NextVersionTime();
+                versionTime = ArchiveData.NextVersionTime(previous);
             try
             {
                 List<FileInfo> files = job.CollectFiles(log);
@@ -330,16 +333,17 @@ namespace AMServeLib
             lock (Engine.Sync)
             {
                 if (!cancelled)
-                    archive.Commit(versions, full ? ArchiveType.ART_Full : ArchiveType.ART_Incremental, versionTime);
-                if (!Archives.Contains(archive))
+                {
+                    archive.Commit(versions, full ? ArchiveType.ART_Full : ArchiveType.ART_Incremental, versionTime, full ? 0 : previous.IncrementalsSinceFull + 1);
                     Archives.Add(archive);
-                newArchiveAvailable = true;
+                    newArchiveAvailable = true;
+                }
                 if (job.Device != null)
                     job.Device.AverageTransferRate = (ulong)(bytes / Math.Max(seconds, 0.001));
                 job.State = cancelled ? ActivityState.AS_Cancelled : ActivityState.AS_Completed;
                 activeStatus = null;
             }
-            Engine.AddEvent(cancelled ? EventType.ET_JobCancelled : EventType.ET_JobCompleted, job, archive.Id, "", logId, cancelled ? 0 : (ulong)versions.Count, cancelled ? 0 : bytes);
+            Engine.AddEvent(cancelled ? EventType.ET_JobCancelled : EventType.ET_JobCompleted, job, cancelled ? (previous != null ? previous.Id : "") : archive.Id, "", logId, cancelled ? 0 : (ulong)versions.Count, cancelled ? 0 : bytes);
         }
 
         /// <summary>
