@@ -81,8 +81,8 @@ namespace ArchManagerNs
         }
 
         /// <summary>
-        /// Set this before the form loads. The folder, file name and date pages receive the id when
-        /// they are constructed in Load, so a value set later does not reach them.
+        /// Set this before the form loads. The folder and file name pages receive the id when they
+        /// are constructed in Load, so a value set later does not reach them.
         /// </summary>
         public string archiveId { set { _archiveId = value; } }
 
@@ -135,7 +135,7 @@ namespace ArchManagerNs
 
         /// <summary>
         /// Runs on every page activation. It keeps Back and Next in step with the page type, and
-        /// lets the folder, file name and date pages fill their views each time they are shown.
+        /// lets the folder and file name pages fill their views each time they are shown.
         /// </summary>
         private void WizardPageActivated(object sender, WizardPageActivateArgs e)
         {

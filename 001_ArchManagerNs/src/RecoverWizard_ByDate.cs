@@ -47,11 +47,6 @@ namespace ArchManagerNs {
             InitPage();
         }
 
-        public RecoverWizard_ByDate(WizardFormBase parent, WizardPageType pageType)
-            : base(parent, pageType) {
-            InitPage();
-        }
-
         /// <summary>
         /// Next stays disabled until initializeFolderList lists at least one folder.
         /// </summary>

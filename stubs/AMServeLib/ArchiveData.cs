@@ -35,9 +35,9 @@ namespace AMServeLib
 
     /// <summary>
     /// One run's archive. The archives of a job share its catalogue and logs, and each shows the
-    /// catalogue up to its own version. Paths in the catalogue take the Windows form that the recover pages
-    /// build: backslash separators, and on a system with "/" separators a leading backslash for
-    /// the root, so "/home/a/b.txt" is "\home\a\b.txt" and its top folder is "\home".
+    /// catalogue up to its own version. Paths in the catalogue take the Windows form that the
+    /// recover pages build: backslash separators, and on a system with "/" separators a leading
+    /// backslash for the root, so "/home/a/b.txt" is "\home\a\b.txt" and its top folder is "\home".
     /// </summary>
     public class ArchiveData
     {
@@ -210,8 +210,7 @@ namespace AMServeLib
         /// <summary>
         /// Lists the sub-folders or the files (one entry per version) of a catalogue folder, ""
         /// being the top, counting only versions up to the archive's and the given one (when it is
-        /// not 0). Returns
-        /// 0, with the file object not valid, when there are none.
+        /// not 0). Returns 0, with the file object not valid, when there are none.
         /// </summary>
         public long GetFirstFileObject(string path, FileObjectSearch type, ulong version, FileObject fileObject)
         {
