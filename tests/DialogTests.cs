@@ -11,7 +11,7 @@ namespace Tests
 {
 	public class DialogTests
 	{
-		static Device NewUncDevice()
+		internal static Device NewUncDevice()
 		{
 			return ProgramHost.Instance.AMDevices.ConfigureNewDevice(DeviceObjType.DOT_UncPath, "user", "secret", ProgramHost.MakeFolder(), "", 0, 0);
 		}
@@ -22,6 +22,7 @@ namespace Tests
 			User user = ProgramHost.Instance.AMUser;
 			SetupWizard wizard = null;
 			string seen = null;
+			DateTime clicked = DateTime.MinValue;
 			Ui.Run(delegate
 			{
 				user.EncryptionKey = "";
@@ -47,12 +48,20 @@ namespace Tests
 				Assert.True(user.Configured);
 				Ui.Click(wizard, "buttonNext");
 
-				// the scan runs on the UI thread once the page's worker hands it over
 				Assert.False(Ui.Find<Button>(wizard, "buttonNext").Enabled);
 				seen = null;
 				Ui.WhenMessageBox("OK", s => seen = s);
+				clicked = DateTime.Now;
 				Ui.Click(wizard, "button_scanForArchives");
 			});
+			// the import runs on the page's worker: the window answers at once, showing the wait cursor
+			bool waiting = false;
+			ProgramHost.WaitFor(delegate
+			{
+				Ui.Run(() => waiting = Ui.Find<Button>(wizard, "button_scanForArchives").Parent.Cursor == Cursors.WaitCursor);
+				return waiting;
+			});
+			Assert.True(DateTime.Now - clicked < TimeSpan.FromSeconds(1));
 			bool next = false;
 			ProgramHost.WaitFor(delegate
 			{
@@ -110,6 +119,12 @@ namespace Tests
 				});
 				Ui.Click(dialog, "button_devicePassword");
 				Assert.Equal("new user", device.Username);
+				dialog.Close();
+
+				// an id that matches no device leaves no folder to change
+				dialog = new DeviceSettingsDialog("no such device");
+				dialog.Show();
+				Ui.Click(dialog, "button_setContainerFolder");
 				dialog.Close();
 			});
 		}

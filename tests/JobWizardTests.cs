@@ -143,6 +143,12 @@ namespace Tests
 		{
 			string folder = ProgramHost.MakeFolder("a.txt"), name = "From template " + Guid.NewGuid();
 			Job template = AddJob("Template " + Guid.NewGuid(), folder);
+			Device share = DialogTests.NewUncDevice();
+			template.AttachDeviceWithId(share.Id);
+			// picked first, then taken back: its device and proxy must not stay chosen
+			Job other = AddJob("Other " + Guid.NewGuid(), folder);
+			other.AttachDeviceWithId(DialogTests.NewUncDevice().Id);
+			other.ProxyDeviceId = DeviceId;
 			template[JobAttribute.JA_Encrypted] = true;
 			template.StatusReport = StatusReportType.SR_Detailed;
 			template.ScheduleRuleType = ScheduleRuleType.SRT_Daily;
@@ -156,9 +162,16 @@ namespace Tests
 				w.Show();
 				Ui.Find<RadioButton>(w, "radioButton_newJobFromTemplate").Checked = true;
 				Next(w);
+				Ui.Find<ListView>(w, "listView_jobs").Items[other.Id].Selected = true;
+				Application.DoEvents();
+				Next(w);
+				Next(w);
+				Assert.IsType<JobWizard_ProxyStorageDevice>(Page(w));
+				Ui.Click(w, "buttonBack");
+				Ui.Click(w, "buttonBack");
 				Ui.Find<ListView>(w, "listView_jobs").Items[template.Id].Selected = true;
 				Application.DoEvents();
-				for (int i = 0; i < 5; i++) // template, device, folders, options, schedule
+				for (int i = 0; i < 6; i++) // template, device, proxy, folders, options, schedule
 					Next(w);
 				Assert.IsType<JobWizard_Complete>(Page(w));
 				Ui.Find<TextBox>(w, "textBox_jobName").Text = name;
@@ -166,7 +179,8 @@ namespace Tests
 			});
 			Job job = JobNamed(name);
 			Assert.NotEqual(template.Id, job.Id);
-			Assert.Equal(DeviceId, job.Device.Id);
+			Assert.Equal(share.Id, job.Device.Id);
+			Assert.Equal("", job.ProxyDeviceId);
 			Assert.Equal(folder, job.GetFolderAtIndex(0));
 			Assert.True(job[JobAttribute.JA_Encrypted]);
 			Assert.Equal(StatusReportType.SR_Detailed, job.StatusReport);
@@ -276,6 +290,21 @@ namespace Tests
 			Assert.Equal(groups, user.SpecificationGroupCount);
 			Assert.Equal(name + " edited", g.FriendlyName);
 			Assert.Equal(new[] { "*.txt", "*.rtf" }, Enumerable.Range(0, g.SpecificationCount).Select(g.GetSpecificationAtIndex));
+
+			// the name alone
+			Ui.Run(delegate
+			{
+				EditSpecDialog d = new EditSpecDialog();
+				d.SetSpecId = g.Id;
+				d.Show();
+				TextBox box = Ui.Find<TextBox>(d, "textBox_groupName");
+				box.Text = name + " renamed";
+				box.Modified = true; // as typing leaves it
+				Ui.Click(d, "button_saveFileGroup");
+				Assert.True(d.WasUpdated);
+			});
+			Assert.Equal(name + " renamed", g.FriendlyName);
+			Assert.Equal(2, g.SpecificationCount);
 		}
 
 		[Fact]

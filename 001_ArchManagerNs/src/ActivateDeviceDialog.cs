@@ -188,34 +188,41 @@ namespace ArchManagerNs
             {
                 bool bValidated = false;
 
-                AMServeLib.Devices pDevices = Utility.Host.AMEngine.GetDevices();
-                if (pDevices != null)
+                // An engine error while the device is created or checked leaves it not validated.
+                try
                 {
-                    if (mExistingDevice == null)
+                    AMServeLib.Devices pDevices = Utility.Host.AMEngine.GetDevices();
+                    if (pDevices != null)
                     {
-                        // When a URL was used, the downloaded temp file is passed instead of the
-                        // text box value. A local path is passed unchanged.
-                        AMServeLib.Device pDevice = pDevices.ConfigureNewDevice(AMServeLib.DeviceObjType.DOT_SelnodorOnlineBackupHost,
-                                                                                textBox_username.Text,
-                                                                                textBox_newPassword.Text,
-                                                                                myTempFile.Length > 0 ? myTempFile : textBox_urlOrFilename.Text,
-                                                                                textBox_accessCode.Text,
-                                                                                0, 0);
-                        // A new device counts as validated once it is created and Ping returns.
-                        if (pDevice != null)
+                        if (mExistingDevice == null)
                         {
-                            pDevice.Ping();
+                            // When a URL was used, the downloaded temp file is passed instead of the
+                            // text box value. A local path is passed unchanged.
+                            AMServeLib.Device pDevice = pDevices.ConfigureNewDevice(AMServeLib.DeviceObjType.DOT_SelnodorOnlineBackupHost,
+                                                                                    textBox_username.Text,
+                                                                                    textBox_newPassword.Text,
+                                                                                    myTempFile.Length > 0 ? myTempFile : textBox_urlOrFilename.Text,
+                                                                                    textBox_accessCode.Text,
+                                                                                    0, 0);
+                            // A new device counts as validated once it is created and Ping returns.
+                            if (pDevice != null)
+                            {
+                                pDevice.Ping();
+                                bValidated = true;
+                            }
+                        }
+                        else if (mExistingDevice.ValidateNewIdentity(textBox_username.Text,
+                                                                     textBox_newPassword.Text,
+                                                                     myTempFile.Length > 0 ? myTempFile : textBox_urlOrFilename.Text,
+                                                                     textBox_accessCode.Text,
+                                                                     0, 0))
+                        {
                             bValidated = true;
                         }
                     }
-                    else if (mExistingDevice.ValidateNewIdentity(textBox_username.Text,
-                                                                 textBox_newPassword.Text,
-                                                                 myTempFile.Length > 0 ? myTempFile : textBox_urlOrFilename.Text,
-                                                                 textBox_accessCode.Text,
-                                                                 0, 0))
-                    {
-                        bValidated = true;
-                    }
+                }
+                catch (Exception)
+                {
                 }
                 if (!bValidated)
                 {

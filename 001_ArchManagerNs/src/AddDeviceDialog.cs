@@ -86,7 +86,7 @@ namespace ArchManagerNs
 		{
 			try
 			{
-				int nSelectionCount = listView_deviceTemplates.SelectedIndices[0];
+				int nSelectionCount = listView_deviceTemplates.SelectedIndices.Count > 0 ? listView_deviceTemplates.SelectedIndices[0] : -1;
 				if (nSelectionCount != -1)
 				{
 					button_addDevice.Enabled = true;
@@ -110,6 +110,14 @@ namespace ArchManagerNs
 						}
 						break;
 					}
+				}
+				else
+				{
+					// With nothing selected the inputs go back to how Load leaves them.
+					button_addDevice.Enabled = false;
+					textBox_username.Enabled = false;
+					textBox_password.Enabled = false;
+					textBox_uncPath.Enabled = false;
 				}
 			}
 			catch
@@ -144,9 +152,14 @@ namespace ArchManagerNs
 					{
 						case AMServeLib.DeviceObjType.DOT_UncPath:
 						{
-							// Only DOT_UncPath builds a device. Any other type leaves newDevice
-							// null and shows the error below.
+							// Only DOT_UncPath passes a path. A device the engine does not build
+							// leaves newDevice null and shows the error below.
 							newDevice = devices.ConfigureNewDevice(eType, textBox_username.Text, textBox_password.Text, textBox_uncPath.Text, "", 0L, 0L);
+						}
+						break;
+						default:
+						{
+							newDevice = devices.ConfigureNewDevice(eType, textBox_username.Text, textBox_password.Text, "", "", 0L, 0L);
 						}
 						break;
 					}

@@ -92,6 +92,7 @@ namespace ArchManagerNs
                 
                 DeviceSettingsDialog deviceSettings = new DeviceSettingsDialog(selectedId);
                 deviceSettings.ShowDialog();
+                deviceSettings.Dispose();
 
                 refreshDeviceList();
             }
@@ -189,6 +190,7 @@ namespace ArchManagerNs
             {
                 refreshDeviceList();
             }
+            add.Dispose();
 
         }
 
@@ -206,6 +208,7 @@ namespace ArchManagerNs
 
                     DeviceSettingsDialog deviceSettings = new DeviceSettingsDialog(selectedId);
                     deviceSettings.ShowDialog();
+                    deviceSettings.Dispose();
 
                     refreshDeviceList();
 

@@ -54,6 +54,11 @@ namespace ArchManagerNs
 					button_setContainerFolder.Enabled = false;
 				}
             }
+            else
+            {
+                // With no device there is no container folder to change.
+                button_setContainerFolder.Enabled = false;
+            }
 
             this.Text = ArchManagerNs.Resources.ProductResources.str_device_settings;
             label_deviceName.Text = ArchManagerNs.Resources.ProductResources.str_name;
@@ -413,11 +418,13 @@ namespace ArchManagerNs
 				ActivateDeviceDialog dlg = new ActivateDeviceDialog( Utility.Host );
 				dlg.ExistingDevice = mDevice;
 				dlg.ShowDialog();
+				dlg.Dispose();
             }
             else
             {
                 DeviceAccessDialog dlg = new DeviceAccessDialog(mDevice.Id);
                 dlg.ShowDialog();
+                dlg.Dispose();
             }
         }
 
@@ -448,6 +455,7 @@ namespace ArchManagerNs
                     textBox_containerFolder.Text = mDevice.ContainingFolder;
                 }
             }
+            dlg.Dispose();
         }
 
         private void button_deviceSettingsSave_Click(object sender, EventArgs e)

@@ -84,7 +84,9 @@ namespace ArchManagerNs
 
         private void button_saveFileGroup_Click(object sender, EventArgs e)
         {
-            // Only adding or removing file types sets bUpdates; without that, Save just closes.
+            // Adding or removing file types, or typing in the name, counts as a change; without
+            // one, Save just closes.
+            bUpdates |= textBox_groupName.Modified;
             if (bUpdates)
             {
                 AMServeLib.SpecificationGroup specGroup;

@@ -103,6 +103,7 @@ namespace ArchManagerNs {
             if( result == DialogResult.OK ) {
                 listBox_foldersToExclude.Items.Add( dialog.SelectedPath );
             }
+            dialog.Dispose();
         }
 
         private void button_removeFolderToExclude_Click( object sender, EventArgs e ) {

@@ -53,8 +53,9 @@ namespace ArchManagerNs {
         #region Main Logic
         #region Configuration
         public void setDefaultsForJob( Job job ) {
-            try {
-                for( int i = 0; i < job.ExcludeSpecificationGroupCount; i++ ) {
+            // A group that fails to load is skipped, and the rest are still listed.
+            for( int i = 0; i < job.ExcludeSpecificationGroupCount; i++ ) {
+                try {
                     SpecificationGroup sg = job.GetExcludeSpecificationGroupAtIndex( i );
 
                     // Invalid groups are not listed, so setJobFromSettings drops them from the job
@@ -75,8 +76,8 @@ namespace ArchManagerNs {
                         // updateSpecGroupList having filled the available list in InitPage first.
                         listView_fileGroupsAvailable.Items.RemoveByKey( sg.Id );
                     }
-                }
-            } catch( Exception ) { }
+                } catch( Exception ) { }
+            }
         }
 
         /// <summary>
@@ -213,6 +214,7 @@ namespace ArchManagerNs {
                 }
             }
             dialog.ShowDialog();
+            dialog.Dispose();
 
             if( dialog.WasUpdated ) {
                 if( specId.Length == 0 ) {
@@ -261,6 +263,7 @@ namespace ArchManagerNs {
             if( dialog.WasUpdated ) {
                 updateSpecGroupList();
             }
+            dialog.Dispose();
         }
         #endregion
     }

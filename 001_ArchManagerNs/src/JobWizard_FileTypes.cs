@@ -187,10 +187,11 @@ namespace ArchManagerNs
 
         public void setDefaultsForJob( Job job )
         {
-            try
+            // Only load valid groups. A group that fails to load is skipped, and the rest are
+            // still listed.
+            for (int i = 0; i < job.IncludeSpecificationGroupCount; ++i)
             {
-                // Only load valid groups
-                for (int i = 0; i < job.IncludeSpecificationGroupCount; ++i)
+                try
                 {
                     SpecificationGroup sg = job.GetIncludeSpecificationGroupAtIndex(i);
                     // Invalid groups are never shown, so setJobFromSettings drops them from the
@@ -213,9 +214,9 @@ namespace ArchManagerNs
                         listView_fileGroupsAvailable.Items.RemoveByKey(sg.Id);
                     }
                 }
-            }
-            catch (System.Exception )
-            {
+                catch (System.Exception )
+                {
+                }
             }
         }
 
@@ -502,6 +503,7 @@ namespace ArchManagerNs
                     }
                 }
             }
+            specEditor.Dispose();
         }
 
         private void listView_fileGroups_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -525,6 +527,7 @@ namespace ArchManagerNs
 
             if (specEditor.WasUpdated)
                 updateSpecGroupList();
+            specEditor.Dispose();
         }
 
         #endregion

@@ -88,6 +88,7 @@ namespace ArchManagerNs
             ParentWizardForm.UpdateWizardForm(this);
 
          }
+         folderBrowser.Dispose();
       }
 
       private void button_removeFolder_Click(object sender, EventArgs e)

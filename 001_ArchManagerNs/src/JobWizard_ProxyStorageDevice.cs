@@ -51,18 +51,18 @@ namespace ArchManagerNs {
 
 		private void updateDeviceList( bool bFirstPass = false ) {
 			Devices devs = Utility.Host.AMEngine.GetDevices();
+			listView_storageDevices.Items.Clear();
+
+			// The "None" row is always added first, so index 0 is the fallback selection
+			// everywhere on this page.
+			ListViewItem item = new ListViewItem();
+			item.Tag = mDevIdNone;
+			item.Name = mDevIdNone;
+			item.Text = ProductResources.str_none;
+
+			listView_storageDevices.Items.Add( item );
+
 			if( devs != null ) {
-				listView_storageDevices.Items.Clear();
-
-				// The "None" row is always added first, so index 0 is the fallback selection
-				// everywhere on this page.
-				ListViewItem item = new ListViewItem();
-				item.Tag = mDevIdNone;
-				item.Name = mDevIdNone;
-			    item.Text = ProductResources.str_none;
-
-				listView_storageDevices.Items.Add( item );
-
 				// Walks from the last device to the first, so devices appear in reverse index
 				// order. Only local file system devices are listed.
 				int ndx = devs.DeviceCount;
@@ -110,6 +110,8 @@ namespace ArchManagerNs {
 
 		public void setDefaultsForJob( Job job ) {
 
+			// The row selected below is not the user's choice, so the flag keeps its value.
+			bool bUserUpdated = bmUserUpdatedDeviceId;
 			updateDeviceList();
 
 			// A choice the user made on this page wins over the id stored in the job. An id with
@@ -126,11 +128,12 @@ namespace ArchManagerNs {
 				listView_storageDevices.Items[0].Selected = true;
 				Application.DoEvents();
 			}
+			bmUserUpdatedDeviceId = bUserUpdated;
 		}
 
 		public void selectDeviceInListView()
 		{
-			int ndx = listView_storageDevices.SelectedIndices[0];
+			int ndx = listView_storageDevices.SelectedIndices.Count > 0 ? listView_storageDevices.SelectedIndices[0] : -1;
 
 			if (ndx != -1)
 			{
@@ -159,7 +162,8 @@ namespace ArchManagerNs {
 		}
 		private void listView_storageDevices_SelectedIndexChanged( object sender, EventArgs e ) {
 			try {
-				if( listView_storageDevices.SelectedItems.Count > 0 ) {
+				// Only a row the user picks in the focused list is the user's choice.
+				if( listView_storageDevices.SelectedItems.Count > 0 && listView_storageDevices.Focused ) {
 					// Remembered so a later rebuild in setDefaultsForJob restores this choice.
 					mUserUpdatedDeviceId = listView_storageDevices.SelectedItems[0].Tag.ToString();
 					bmUserUpdatedDeviceId = true;

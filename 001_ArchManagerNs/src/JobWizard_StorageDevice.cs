@@ -98,10 +98,13 @@ namespace ArchManagerNs {
 
 		public void setDefaultsForJob( Job job ) {
 
+			// The row selected below is not the user's choice, so the flag keeps its value.
+			bool bUserUpdated = bmUserUpdatedDeviceId;
 			updateDeviceList();
 
 			// A choice the user made on this page wins over the job's device.
 			selectDevice( bmUserUpdatedDeviceId ? mUserUpdatedDeviceId : job.Device.Id );
+			bmUserUpdatedDeviceId = bUserUpdated;
 		}
 
 		public void selectDeviceInListView() {
@@ -131,9 +134,10 @@ namespace ArchManagerNs {
 		}
 		private void listView_storageDevices_SelectedIndexChanged( object sender, EventArgs e ) {
 			if( listView_storageDevices.SelectedItems.Count > 0 ) {
-				// Remembered so a later rebuild in setDefaultsForJob restores this choice.
+				// Remembered so a later rebuild in setDefaultsForJob restores this choice. Only a
+				// row the user picks in the focused list is the user's choice.
 				mUserUpdatedDeviceId = listView_storageDevices.SelectedItems[0].Tag.ToString();
-				bmUserUpdatedDeviceId = true;
+				bmUserUpdatedDeviceId |= listView_storageDevices.Focused;
 				ButtonStateNext |= WizardButtonState.Enabled;
 			}
 			else {

@@ -822,6 +822,8 @@ namespace ArchManagerNs
                   break;
             }
           }
+          // Closing the reader closes the resource stream too.
+          reader.Close();
 
           Utility.Host.AMUser.FlushSpecificationGroups();
         }

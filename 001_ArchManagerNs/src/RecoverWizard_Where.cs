@@ -235,6 +235,7 @@ namespace ArchManagerNs
 				ButtonStateNext |= WizardButtonState.Enabled;
 				ParentWizardForm.UpdateWizardForm(this);
 			}
+			folderBrowserDialog.Dispose();
 		}
 
 		#endregion

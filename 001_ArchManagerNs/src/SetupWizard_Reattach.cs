@@ -136,51 +136,58 @@ namespace ArchManagerNs
         }
         private void ImportProcessing()
         {
-            // Invoke runs the whole body on the UI thread, where the cursor, list box and wizard
-            // buttons must be touched.
-            this.Invoke
-            (
-                (ThreadStart)(() =>
+            // The import and its polling run on this worker thread. Invoke runs on the UI thread
+            // only what touches the cursor, list box and wizard buttons.
+            this.Invoke((ThreadStart)(() =>
+            {
+                this.Cursor = Cursors.WaitCursor;
+                listBox_existingArchives.Items.Clear();
+            }));
+            // import all archives and block until that is complete
+            Utility.Host.AMUser.ImportExistingArchives();
+            // Any exception ends the polling silently; the count message and the Next enabling
+            // below still run.
+            try
+            {
+                bool importComplete = false;
+                // Completion is checked before the refresh, so the last pass still redraws the
+                // list with the final count.
+                while (!importComplete)
                 {
-                    this.Cursor = Cursors.WaitCursor;
-                    listBox_existingArchives.Items.Clear();
-                    // import all archives and block until that is complete
-                    Utility.Host.AMUser.ImportExistingArchives();
-                    // Any exception ends the polling silently; the count message and the Next
-                    // enabling below still run.
-                    try
+                    Thread.Sleep(1000);
+                    if (Utility.Host.AMUser.IsArchiveImportComplete)
                     {
-                        bool importComplete = false;
-                        // Completion is checked before the refresh, so the last pass still redraws
-                        // the list with the final count.
-                        while (!importComplete)
+                        importComplete = true;
+                    }
+                    this.Invoke((ThreadStart)(() =>
+                    {
+                        // Rebuilds only when the count changed, e.g. ArchiveCount 3 with 2 listed
+                        // rebuilds all 3 names.
+                        if (Utility.Host.AMUser.ArchiveCount != listBox_existingArchives.Items.Count)
                         {
-                            Thread.Sleep(1000);
-                            if (Utility.Host.AMUser.IsArchiveImportComplete)
+                            listBox_existingArchives.Items.Clear();
+                            for (int i = 0; i < Utility.Host.AMUser.ArchiveCount; i++)
                             {
-                                importComplete = true;
-                            }
-                            // Rebuilds only when the count changed, e.g. ArchiveCount 3 with 2
-                            // listed rebuilds all 3 names.
-                            if (Utility.Host.AMUser.ArchiveCount != listBox_existingArchives.Items.Count)
-                            {
-                                listBox_existingArchives.Items.Clear();
-                                for (int i = 0; i < Utility.Host.AMUser.ArchiveCount; i++)
-                                {
-                                    listBox_existingArchives.Items.Add(Utility.Host.AMUser.GetArchiveAtIndex(i).FriendlyName);
-                                }
+                                listBox_existingArchives.Items.Add(Utility.Host.AMUser.GetArchiveAtIndex(i).FriendlyName);
                             }
                         }
-                    }
-                    catch (Exception)
-                    {
-                    }
+                    }));
+                }
+            }
+            catch (Exception)
+            {
+            }
+            // The wizard may have been closed while the import ran.
+            if (IsHandleCreated)
+            {
+                this.Invoke((ThreadStart)(() =>
+                {
                     MessageBoxEx.Show((IWin32Window)this, string.Format(ProductResources.str_imported_merged_archives, Utility.Host.AMUser.ArchiveCount), Utility.ProductShortName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     ButtonStateNext |= WizardButtonState.Enabled;
                     ParentWizardForm.UpdateWizardForm( this );
                     this.Cursor = Cursors.Default;
-                })
-            );
+                }));
+            }
         }
     }
 }

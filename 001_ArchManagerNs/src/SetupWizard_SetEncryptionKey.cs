@@ -138,6 +138,7 @@ namespace ArchManagerNs
                         Utility.Host.AMUser.EncryptionKey = key;
                     }
                 }
+                verifyKeyDlg.Dispose();
             }
 
             // Runs after every outcome, including rejected keys, so the page and wizard buttons
