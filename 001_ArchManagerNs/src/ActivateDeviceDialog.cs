@@ -196,15 +196,16 @@ namespace ArchManagerNs
                     {
                         if (mExistingDevice == null)
                         {
-                            // When a URL was used, the downloaded temp file is passed instead of the
-                            // text box value. A local path is passed unchanged.
+                            // When a URL was used, the downloaded temp file is passed instead of
+                            // the text box value. A local path is passed unchanged.
                             AMServeLib.Device pDevice = pDevices.ConfigureNewDevice(AMServeLib.DeviceObjType.DOT_SelnodorOnlineBackupHost,
                                                                                     textBox_username.Text,
                                                                                     textBox_newPassword.Text,
                                                                                     myTempFile.Length > 0 ? myTempFile : textBox_urlOrFilename.Text,
                                                                                     textBox_accessCode.Text,
                                                                                     0, 0);
-                            // A new device counts as validated once it is created and Ping returns.
+                            // A new device counts as validated once it is created and Ping
+                            // returns.
                             if (pDevice != null)
                             {
                                 pDevice.Ping();
