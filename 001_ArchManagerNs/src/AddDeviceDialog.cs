@@ -86,8 +86,8 @@ namespace ArchManagerNs
 		{
 			try
 			{
-				int nSelectionCount = listView_deviceTemplates.SelectedIndices.Count > 0 ? listView_deviceTemplates.SelectedIndices[0] : -1;
-				if (nSelectionCount != -1)
+				int nSelectedIndex = listView_deviceTemplates.SelectedIndices.Count > 0 ? listView_deviceTemplates.SelectedIndices[0] : -1;
+				if (nSelectedIndex != -1)
 				{
 					button_addDevice.Enabled = true;
 					textBox_username.Enabled = true;
@@ -133,8 +133,8 @@ namespace ArchManagerNs
 		private void button_addDevice_Click(object sender, EventArgs e)
 		{
 			// An empty selection gives -1 here, and the click then does nothing.
-			int nSelectionCount = listView_deviceTemplates.SelectedIndices.Count > 0 ? listView_deviceTemplates.SelectedIndices[0] : -1;
-			if (nSelectionCount != -1)
+			int nSelectedIndex = listView_deviceTemplates.SelectedIndices.Count > 0 ? listView_deviceTemplates.SelectedIndices[0] : -1;
+			if (nSelectedIndex != -1)
 			{
 				ListViewItem item = listView_deviceTemplates.SelectedItems[0];
 				AMServeLib.DeviceObjType eType = (AMServeLib.DeviceObjType)item.Tag;

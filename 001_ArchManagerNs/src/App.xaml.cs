@@ -77,26 +77,26 @@ namespace ArchManagerNs
 					mbStartMinimized = true;
 
 			/* Determine uniqueness */
-			bool bIsNew = true;
+			bool bAlreadyRunning = true;
 			try
 			{
-				bIsNew = false;
+				bAlreadyRunning = false;
 				bool bNewMutex;
 				// The Local\ prefix scopes the name to the current user session. The static field
 				// keeps the handle open while this copy runs.
 				mRunningMutex = new Mutex(false, @"Local\SelnodorArchiveManager_100", out bNewMutex);
-				// bIsNew is true only when the mutex already existed, meaning another copy holds
-				// it.
-				bIsNew = !bNewMutex;
+				// bAlreadyRunning is true only when the mutex already existed, meaning another
+				// copy holds it.
+				bAlreadyRunning = !bNewMutex;
 			}
 			catch (System.Exception)
 			{
 				// If the mutex cannot be created, this copy opens its own window rather than
 				// exiting.
-				bIsNew = false;
+				bAlreadyRunning = false;
 			}
 			
-			if(false == bIsNew)
+			if(false == bAlreadyRunning)
 			{
 				MainWindow mainWindow = new MainWindow();
 				mainWindow.WindowState = 

@@ -167,16 +167,16 @@ namespace ArchManagerNs
             devices = Utility.Host.AMEngine.GetDevices();
             if (devices != null)
             {
-                int i, j;
+                int countBefore, countAfter;
                 // The count is taken before the rescan and the difference is reported. For
                 // example, 3 before and 5 after shows 2; the value is negative if devices
                 // vanished.
-                i = devices.DeviceCount;
+                countBefore = devices.DeviceCount;
                 devices.RescanDevices();
                 refreshDeviceList();
-                j = devices.DeviceCount;
+                countAfter = devices.DeviceCount;
 
-                MessageBoxEx.Show(this, String.Format(Resources.ProductResources.str_device_scan_complete, (j - i)), Resources.ProductResources.str_success, MessageBoxButtons.OK);
+                MessageBoxEx.Show(this, String.Format(Resources.ProductResources.str_device_scan_complete, (countAfter - countBefore)), Resources.ProductResources.str_success, MessageBoxButtons.OK);
             }
         }
 

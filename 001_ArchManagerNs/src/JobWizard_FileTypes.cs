@@ -426,10 +426,10 @@ namespace ArchManagerNs
         {
             EditSpecDialog specEditor = new ArchManagerNs.EditSpecDialog();
 
-            string friendlyNameID = "";
+            string specId = "";
 
             // The right window is the one that had focus
-            int tmp;
+            int index;
             // mFocusIndex is 2 for the available list and 1 for the included list, set on
             // selection or double-click. At 0, or with no selection, the editor opens with no Id
             // and is treated like a new group.
@@ -437,10 +437,10 @@ namespace ArchManagerNs
             {
                 if (listView_fileGroupsAvailable.SelectedItems.Count > 0)
                 {
-                    tmp = listView_fileGroupsAvailable.SelectedIndices[0];
-                    if (tmp != -1)
+                    index = listView_fileGroupsAvailable.SelectedIndices[0];
+                    if (index != -1)
                     {
-                        friendlyNameID = specEditor.SetSpecId = (string)listView_fileGroupsAvailable.Items[tmp].Tag;
+                        specId = specEditor.SetSpecId = (string)listView_fileGroupsAvailable.Items[index].Tag;
                     }
                 }
             }
@@ -448,10 +448,10 @@ namespace ArchManagerNs
             {
                 if (listView_fileGroups.SelectedItems.Count > 0)
                 {
-                    tmp = listView_fileGroups.SelectedIndices[0];
-                    if (tmp != -1)
+                    index = listView_fileGroups.SelectedIndices[0];
+                    if (index != -1)
                     {
-                        friendlyNameID = specEditor.SetSpecId = (string)listView_fileGroups.Items[tmp].Tag;
+                        specId = specEditor.SetSpecId = (string)listView_fileGroups.Items[index].Tag;
                     }
                 }
             }
@@ -462,19 +462,19 @@ namespace ArchManagerNs
             {
                 // The user may have selected new.  If this is the case, then simply recreate the list and go
                 // back to the default view.
-                if (friendlyNameID.Length == 0)
+                if (specId.Length == 0)
                 {
                     // You may have clicked new.
                     updateSpecGroupList();
                 }
                 else
                 {
-                    SpecificationGroup sg = Utility.Host.AMUser.GetSpecificationGroupWithId(friendlyNameID);
+                    SpecificationGroup sg = Utility.Host.AMUser.GetSpecificationGroupWithId(specId);
                     if (sg != null)
                     {
                         // The edited group may be in either list, so both are searched and
                         // updated.
-                        ListViewItem[] li = listView_fileGroupsAvailable.Items.Find(friendlyNameID, false);
+                        ListViewItem[] li = listView_fileGroupsAvailable.Items.Find(specId, false);
                         if (li.Length > 0)
                         {
                             // Set the new spec name
@@ -485,7 +485,7 @@ namespace ArchManagerNs
                             // Update the column width
                             listView_fileGroupsAvailable.Columns[listView_fileGroupsAvailable.Columns.Count - 1].Width = -2;
                         }
-                        li = listView_fileGroups.Items.Find(friendlyNameID, false);
+                        li = listView_fileGroups.Items.Find(specId, false);
                         if (li.Length > 0)
                         {
                             // Set the new spec name

@@ -1018,7 +1018,7 @@ namespace ArchManagerNs
       RefreshStatusBar();
     }
 
-    private static int lastr = 0;
+    private static int lastHighlightedRow = 0;
 
     private void grid_homeOptions_MouseMove(object sender, System.Windows.Input.MouseEventArgs e)
     {
@@ -1033,9 +1033,9 @@ namespace ArchManagerNs
       {
         BrushConverter converter = new BrushConverter();
 
-        // lastr is the row highlighted last time; rows 1 to 5 map to Rect0 to Rect4, and 0 means
-        // none is highlighted.
-        switch (lastr)
+        // lastHighlightedRow is the row highlighted last time; rows 1 to 5 map to Rect0 to
+        // Rect4, and 0 means none is highlighted.
+        switch (lastHighlightedRow)
         {
           case 1: Rect0.Fill = (Brush)converter.ConvertFrom(Properties.Settings.Default.ColorMainMenuBackground); break;
           case 2: Rect1.Fill = (Brush)converter.ConvertFrom(Properties.Settings.Default.ColorMainMenuBackground); break;
@@ -1053,7 +1053,7 @@ namespace ArchManagerNs
           case 5: Rect4.Fill = (Brush)converter.ConvertFrom(Properties.Settings.Default.ColorMainMenuSelector); break;
         }
 
-        lastr = r;
+        lastHighlightedRow = r;
       }
     }
 
@@ -1061,7 +1061,7 @@ namespace ArchManagerNs
     {
       BrushConverter converter = new BrushConverter();
 
-      switch (lastr)
+      switch (lastHighlightedRow)
       {
         case 1: Rect0.Fill = (Brush)converter.ConvertFrom(Properties.Settings.Default.ColorMainMenuBackground); break;
         case 2: Rect1.Fill = (Brush)converter.ConvertFrom(Properties.Settings.Default.ColorMainMenuBackground); break;
@@ -1070,7 +1070,7 @@ namespace ArchManagerNs
         case 5: Rect4.Fill = (Brush)converter.ConvertFrom(Properties.Settings.Default.ColorMainMenuBackground); break;
       }
 
-      lastr = 0;
+      lastHighlightedRow = 0;
     }
 
     private void grid_homeOptions_MouseUp(object sender, MouseButtonEventArgs e)

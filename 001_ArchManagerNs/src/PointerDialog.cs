@@ -7,7 +7,7 @@ using ArchManagerNs.Resources;
 namespace ArchManagerNs
 {
     /// <summary>
-    /// 箭头提示框，包含一个do not show again checkbox
+    /// Pointer hint box with a "do not show again" checkbox.
     /// </summary>
     public class PointerDialog : Form
     {

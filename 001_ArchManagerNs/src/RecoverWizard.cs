@@ -200,10 +200,10 @@ namespace ArchManagerNs
                 if (sErr == null)
                 {
                     // Create a restore job
-                    AMServeLib.ArchiveData newboolArchive = Utility.Host.AMUser.GetArchiveWithId(_archiveId);
+                    AMServeLib.ArchiveData archive = Utility.Host.AMUser.GetArchiveWithId(_archiveId);
                     // If no archive matches the id, nothing is submitted, but the wizard still
                     // closes and didLaunchRecoverOperation stays false.
-                    if (newboolArchive != null)
+                    if (archive != null)
                     {
                         // NOTE: Three seperate parts to building the Restore Item List!
                         // Part 1: Folder Browsing Page List
@@ -229,7 +229,7 @@ namespace ArchManagerNs
                             pnewRestoreFileData.Name = sName;
                             pnewRestoreFileData.Size = pageFolder.GetRestoreItemSize(iIndex);
                             pnewRestoreFileData.VersionId = pageFolder.GetRestoreItemVersionId(iIndex);
-                            newboolArchive.AddRecoveryItem(pnewRestoreFileData, iType == ArchManagerNs.Utility.RestoreItemType.eSubFolders);
+                            archive.AddRecoveryItem(pnewRestoreFileData, iType == ArchManagerNs.Utility.RestoreItemType.eSubFolders);
                             iIndex++;
                         }
                         // Part 2: FileName Browsing Page List
@@ -248,7 +248,7 @@ namespace ArchManagerNs
                             pnewRestoreFileData.Name = sName;
                             pnewRestoreFileData.Size = pageFilename.GetRestoreItemSize(iIndex);
                             pnewRestoreFileData.VersionId = pageFilename.GetRestoreItemVersionId(iIndex);
-                            newboolArchive.AddRecoveryItem(pnewRestoreFileData, false);
+                            archive.AddRecoveryItem(pnewRestoreFileData, false);
 
                             iIndex++;
                         }
@@ -266,15 +266,15 @@ namespace ArchManagerNs
                             pnewRestoreFileData.Name = sName;
                             pnewRestoreFileData.Size = pageDate.GetRestoreItemSize(iIndex);
                             pnewRestoreFileData.VersionId = pageDate.GetRestoreItemVersionId(iIndex);
-                            newboolArchive.AddRecoveryItem(pnewRestoreFileData, pageDate.GetRestoreItemType(iIndex) == ArchManagerNs.Utility.RestoreItemType.eSubFolders);
+                            archive.AddRecoveryItem(pnewRestoreFileData, pageDate.GetRestoreItemType(iIndex) == ArchManagerNs.Utility.RestoreItemType.eSubFolders);
                             iIndex++;
                         }
                         // Find out if the user specified an alternate location
-                        newboolArchive.AlternateFolder = (pageWhere.RecoverToAlternateFolder) ? pageWhere.AlternateFolder : "";
-                        newboolArchive.OverwriteOriginal = pageWhere.OverwriteOriginal;
+                        archive.AlternateFolder = (pageWhere.RecoverToAlternateFolder) ? pageWhere.AlternateFolder : "";
+                        archive.OverwriteOriginal = pageWhere.OverwriteOriginal;
 
                         // Submit the restore job
-                        Utility.Host.AMUser.RecoverArchive(newboolArchive);
+                        Utility.Host.AMUser.RecoverArchive(archive);
 
                         // Set only after RecoverArchive has returned, so it reads false after
                         // Cancel, after a missing archive, and if RecoverArchive throws.

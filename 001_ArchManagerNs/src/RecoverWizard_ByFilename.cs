@@ -245,18 +245,18 @@ namespace ArchManagerNs {
             }));
             
             try {
-                AMServeLib.FileObject fo = new AMServeLib.FileObject();
+                AMServeLib.FileObject fileObject = new AMServeLib.FileObject();
 
                 // The right-click revision menu also uses _archive, so it depends on a search
                 // having run.
                 _archive = Utility.Host.AMUser.GetArchiveWithId(_archiveId);
 
                 // A zero handle means no search was opened and nothing is listed.
-                long FFO = _archive.SearchFirstFileObject(search, fo);
+                long handle = _archive.SearchFirstFileObject(search, fileObject);
 
-                if (FFO != 0) {
+                if (handle != 0) {
                     // loop to populate the filelist
-                    while (!_bForceExit && fo.IsValid) {
+                    while (!_bForceExit && fileObject.IsValid) {
                         // increment the revisions field
                         ThreadStart incRevisions = null;
                         int existingIndex = 0;
@@ -264,7 +264,7 @@ namespace ArchManagerNs {
                         Invoke(new ThreadStart(delegate() {
                             // Rows are keyed by full path. Each further hit for the same path
                             // counts as one more revision, so three hits show "3".
-                            existingIndex = listView_files.Items.IndexOfKey(fo.Name);
+                            existingIndex = listView_files.Items.IndexOfKey(fileObject.Name);
                         }));
 
                         if (existingIndex != -1) {
@@ -281,22 +281,22 @@ namespace ArchManagerNs {
                             // new item as it does not exist
                             ListViewItem item = new ListViewItem();
                             item.Text = "1";
-                            item.Name = fo.Name;
-                            item.Tag = fo.Size;
-                            item.SubItems.Add(Utility.FormatSize(fo.Size));
-                            item.SubItems.Add(Path.GetFileName(fo.Name));
-                            item.SubItems.Add(Path.GetDirectoryName(fo.Name));
+                            item.Name = fileObject.Name;
+                            item.Tag = fileObject.Size;
+                            item.SubItems.Add(Utility.FormatSize(fileObject.Size));
+                            item.SubItems.Add(Path.GetFileName(fileObject.Name));
+                            item.SubItems.Add(Path.GetDirectoryName(fileObject.Name));
 
                             Invoke(new ThreadStart(delegate() {
                                 listView_files.Items.Add(item);
                             }));
                         }
 
-                        _archive.SearchNextFileObject(FFO, fo);
+                        _archive.SearchNextFileObject(handle, fileObject);
                     }
 
                     // The handle is closed only when it was opened, meaning it is non-zero.
-                    _archive.CloseFileObject(FFO);
+                    _archive.CloseFileObject(handle);
 
                     ThreadStart resizeColumn = null;
                     if (resizeColumn == null) {
@@ -336,26 +336,26 @@ namespace ArchManagerNs {
                     contextMenuStrip_selectRevision.Items.Clear();
 
                     // get the revisions and add to the list
-                    AMServeLib.FileObject FO = new AMServeLib.FileObject();
+                    AMServeLib.FileObject fileObject = new AMServeLib.FileObject();
                     string fileName = listView_files.SelectedItems[0].SubItems[3].Text
                     + "\\" + listView_files.SelectedItems[0].SubItems[2].Text;
 
                     // the earliest versions
-                    long FV = _archive.GetFirstFileObjectVersion(fileName, FO);
+                    long handle = _archive.GetFirstFileObjectVersion(fileName, fileObject);
 
-                    if (FV != 0) {
-                        while (FO.IsValid) {
+                    if (handle != 0) {
+                        while (fileObject.IsValid) {
                             // Only versions at or before the archive's own version are offered.
-                            if (FO.VersionId <= _archive.VersionId) {
-                                DateTime rDate = Utility.versionIdToDateTime(FO.VersionId.ToString());
+                            if (fileObject.VersionId <= _archive.VersionId) {
+                                DateTime rDate = Utility.versionIdToDateTime(fileObject.VersionId.ToString());
                                 // The item text is parsed back with DateTime.Parse when clicked,
                                 // so both conversions use the same culture format.
                                 contextMenuStrip_selectRevision.Items.Add(rDate.ToString(), null, null);
                             }
-                            _archive.GetNextFileObjectVersion(FV, FO);
+                            _archive.GetNextFileObjectVersion(handle, fileObject);
                         }
 
-                        _archive.CloseFileObject(FV);
+                        _archive.CloseFileObject(handle);
 
                         // pop up the context list
                         contextMenuStrip_selectRevision.Show(listView_files.PointToScreen(e.Location));

@@ -71,13 +71,13 @@ namespace ArchManagerNs
             // InitPage (bytes, KB, MB, GB, TB).
             if (lFileSize > 0)
             {
-                ulong double_fileSize = 0;
+                ulong fileSizeValue = 0;
                 int lFileSizeUnitIndex = 0;
-                Utility.convertFileSize(lFileSize, ref double_fileSize, ref lFileSizeUnitIndex);
+                Utility.convertFileSize(lFileSize, ref fileSizeValue, ref lFileSizeUnitIndex);
                 checkBox_fileSizeChange.Checked = true;
                 // Assigning a value above the control's Maximum throws
                 // ArgumentOutOfRangeException.
-                numericUpDown_fileSize.Value = double_fileSize;
+                numericUpDown_fileSize.Value = fileSizeValue;
                 comboBox_fileSizeChangeUnits.SelectedIndex = lFileSizeUnitIndex;
                 comboBox_fileSizeChangeUnits.Enabled = true;
                 numericUpDown_fileSize.Enabled = true;
