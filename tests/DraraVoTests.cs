@@ -122,7 +122,7 @@ namespace Tests
 			dv.GetConnectionDetail(out cd);
 			Assert.True(dd.Valid);
 			Assert.Equal(0, dd.Status);
-			Assert.Equal(36, cd.SessionId.Length);
+			Assert.Equal(DraraVoClass.SESSION_ID_LENGTH, cd.SessionId.Length);
 		}
 
 		[Fact]
@@ -265,7 +265,7 @@ namespace Tests
 			dv.Logout();
 			IStatsInfo stats = dv.GetStats();
 			Assert.False(stats.Valid);
-			Assert.Equal(-1, stats.Status);
+			Assert.Equal(DraraVoClass.OBHE_LocalFailure, stats.Status);
 		}
 
 		[Fact]

@@ -35,11 +35,10 @@ namespace ArchManagerNs
                 comboBox_pruneThresholdUnits.Items.Add(ArchManagerNs.Resources.ProductResources.str_tb);
                 UInt64 value = 0;
                 int index = 0;
-                UInt64 there = mDevice.PruneStorageThreshold;
                 // Splits the raw byte count into a value and a unit index. The index must follow
                 // the order of the unit items added above (bytes, KB, MB, GB, TB), and the save
                 // handler reverses it with that same index.
-                Utility.convertFileSize(there, ref value, ref index);
+                Utility.convertFileSize(mDevice.PruneStorageThreshold, ref value, ref index);
                 // NumericUpDown throws if Value is outside Minimum..Maximum, so the value from the
                 // split must be within 0..99999.
                 numericUpDown_pruneThreshold.Value = value;

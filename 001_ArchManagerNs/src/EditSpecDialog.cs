@@ -96,7 +96,7 @@ namespace ArchManagerNs
                 }
                 else
                 {
-                    specGroup = new AMServeLib.SpecificationGroup(); // "C1C84B33-263C-4347-8B4A-9B47E5BD0AA3"
+                    specGroup = new AMServeLib.SpecificationGroup();
 
                     Utility.Host.AMUser.AddSpecificationGroup(specGroup);
                 }

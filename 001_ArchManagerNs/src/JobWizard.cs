@@ -148,27 +148,27 @@ namespace ArchManagerNs
             // Creates wizard pages
             if (existingJob == null)
             {
-                pageOverview = new JobWizard_Overview((WizardFormBase)this, WizardPageType.Start);
-                pageTemplate = new JobWizard_SelectTemplate((WizardFormBase)this);
-                pageStorageDevice = new JobWizard_StorageDevice((WizardFormBase)this);
+                pageOverview = new JobWizard_Overview(this, WizardPageType.Start);
+                pageTemplate = new JobWizard_SelectTemplate(this);
+                pageStorageDevice = new JobWizard_StorageDevice(this);
             }
             else
             {
                 // When editing, the device page is the start page, so there is no overview or
                 // template step and Back is disabled there.
-                pageStorageDevice = new JobWizard_StorageDevice((WizardFormBase)this, WizardPageType.Start);
+                pageStorageDevice = new JobWizard_StorageDevice(this, WizardPageType.Start);
                 pageStorageDevice.ForceToDeviceId = existingJob.Device.Id;
             }
 
-            pageProxyStorageDevice = new JobWizard_ProxyStorageDevice((WizardFormBase)this);
-            pageFolders = new JobWizard_Folders((WizardFormBase)this);
-            pageExcludeFolders = new JobWizard_ExcludeFolders((WizardFormBase)this);
-            pageFileTypes = new JobWizard_FileTypes((WizardFormBase)this);
-            pageExcludeTypes = new JobWizard_ExcludeTypes((WizardFormBase)this);
-            pageExcludeAttributes = new JobWizard_ExcludeAttributes((WizardFormBase)this);
-            pageOptions = new JobWizard_Options((WizardFormBase)this);
-            pageSchedule = new JobWizard_Schedule((WizardFormBase)this);
-            pageComplete = new JobWizard_Complete((WizardFormBase)this, WizardPageType.Stop);
+            pageProxyStorageDevice = new JobWizard_ProxyStorageDevice(this);
+            pageFolders = new JobWizard_Folders(this);
+            pageExcludeFolders = new JobWizard_ExcludeFolders(this);
+            pageFileTypes = new JobWizard_FileTypes(this);
+            pageExcludeTypes = new JobWizard_ExcludeTypes(this);
+            pageExcludeAttributes = new JobWizard_ExcludeAttributes(this);
+            pageOptions = new JobWizard_Options(this);
+            pageSchedule = new JobWizard_Schedule(this);
+            pageComplete = new JobWizard_Complete(this, WizardPageType.Stop);
 
 
             if (existingJob == null)
@@ -324,8 +324,7 @@ namespace ArchManagerNs
                 // pass.
                 if (templateJob != null)
                 {
-                    string jobId = templateJob.Id;
-                    pageTemplate.setDefaultJob(jobId);
+                    pageTemplate.setDefaultJob(templateJob.Id);
                 }
             }
             else if (e.ActivatedPage == pageStorageDevice || e.ActivatedPage == pageProxyStorageDevice)
@@ -379,8 +378,7 @@ namespace ArchManagerNs
                     }
                     else // Lets make a new job.
                     {
-                        // A new job is created through its coclass, whose class id is cls_Job.
-                        job = new AMServeLib.Job(); // "C128B698-E731-4BFB-BD91-18DD44AF2C45" = cls_Job
+                        job = new AMServeLib.Job();
                     }
                     if (job != null)
                     {            

@@ -105,11 +105,11 @@ namespace ArchManagerNs
         {
             try
             {
-                ((AMServeLib.IJob)job)[AMServeLib.JobAttribute.JA_Compressed] = checkBox_compress.Checked;
-                ((AMServeLib.IJob)job)[AMServeLib.JobAttribute.JA_Encrypted] = checkBox_encryption.Checked;
-                ((AMServeLib.IJob)job)[AMServeLib.JobAttribute.JA_VerifyAfter] = checkBox_verifyAfterArchive.Checked;
-                ((AMServeLib.IJob)job)[AMServeLib.JobAttribute.JA_DeleteOriginal] = checkBox_deleteOriginal.Checked;
-                ((AMServeLib.IJob)job)[AMServeLib.JobAttribute.JA_AutoPrune] = checkBox_autoPrune.Checked;
+                job[AMServeLib.JobAttribute.JA_Compressed] = checkBox_compress.Checked;
+                job[AMServeLib.JobAttribute.JA_Encrypted] = checkBox_encryption.Checked;
+                job[AMServeLib.JobAttribute.JA_VerifyAfter] = checkBox_verifyAfterArchive.Checked;
+                job[AMServeLib.JobAttribute.JA_DeleteOriginal] = checkBox_deleteOriginal.Checked;
+                job[AMServeLib.JobAttribute.JA_AutoPrune] = checkBox_autoPrune.Checked;
                 job.IncrementalOnly = checkBox_incrementalOnly.Checked;
                 // These values are written even while incremental-only has disabled their
                 // controls, so the job keeps whatever counts the controls last held.

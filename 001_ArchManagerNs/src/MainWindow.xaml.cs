@@ -789,7 +789,7 @@ namespace ArchManagerNs
                 if (reader.Name == "Group")
                 {
                   // Allocate a specification group
-                  g = new SpecificationGroup(); // "C1C84B33-263C-4347-8B4A-9B47E5BD0AA3"
+                  g = new SpecificationGroup();
                 }
                 else if (reader.Name == "Name")
                 {
@@ -1485,7 +1485,7 @@ namespace ArchManagerNs
 
             // One notification object is refilled by each call; IsValid turning false marks the
             // end of the search.
-            EventNotification evt = new EventNotification(); // "66C3A27D-8D5C-4F42-9D0C-706B80BE289D"
+            EventNotification evt = new EventNotification();
 
             long lSearchId = Utility.Host.AMEngine.OpenHistoryEventSearch();
 
@@ -1511,8 +1511,7 @@ namespace ArchManagerNs
               if (!bAlreadyExists)
               {
                 HistoryDataObject hd = new HistoryDataObject();
-                string messageStr = Utility.getEventString(evt, true);
-                hd.Description = messageStr;
+                hd.Description = Utility.getEventString(evt, true);
                 hd.Type = Utility.getEventTypeString(evt.Type);
                 hd.Date = evt.Date;
                 hd.Guid = evt.Id;
@@ -1680,7 +1679,7 @@ namespace ArchManagerNs
             }
             else
             {
-              EventNotification eventNotification = new EventNotification(); // "66C3A27D-8D5C-4F42-9D0C-706B80BE289D"
+              EventNotification eventNotification = new EventNotification();
               int seIndex = 0;
 
               while (true)
@@ -1694,8 +1693,7 @@ namespace ArchManagerNs
                 }
 
                 ScheduledDataObject sd = new ScheduledDataObject();
-                string messageStr = Utility.getEventString(eventNotification, true);
-                sd.Description = messageStr;
+                sd.Description = Utility.getEventString(eventNotification, true);
                 sd.Guid = eventNotification.Id;
                 sd.Date = eventNotification.Date;
                 mScheduledCollection.Add(sd);
@@ -1795,7 +1793,7 @@ namespace ArchManagerNs
         }
         else
         {
-          EventNotification notification = new EventNotification(); // "66C3A27D-8D5C-4F42-9D0C-706B80BE289D"
+          EventNotification notification = new EventNotification();
 
           Utility.Host.AMEngine.GetScheduledEventFromId(guid, notification);
 
@@ -1823,7 +1821,7 @@ namespace ArchManagerNs
       {
         HistoryDataObject hd = (HistoryDataObject)listView_history.SelectedItem;
         string guid = hd.Guid;
-        EventNotification notification = new EventNotification(); // "66C3A27D-8D5C-4F42-9D0C-706B80BE289D"
+        EventNotification notification = new EventNotification();
 
         Utility.Host.AMEngine.GetHistoryEventFromId(guid, notification);
 

@@ -258,7 +258,6 @@ namespace ArchManagerNs {
                     // loop to populate the filelist
                     while (!_bForceExit && fileObject.IsValid) {
                         // increment the revisions field
-                        ThreadStart incRevisions = null;
                         int existingIndex = 0;
 
                         Invoke(new ThreadStart(delegate() {
@@ -268,13 +267,11 @@ namespace ArchManagerNs {
                         }));
 
                         if (existingIndex != -1) {
-                            if (incRevisions == null) {
-                                incRevisions = delegate() {
-                                    ListViewItem item = listView_files.Items[existingIndex];
-                                    int count = int.Parse(item.SubItems[0].Text) + 1;
-                                    item.SubItems[0].Text = count.ToString();
-                                };
-                            }
+                            ThreadStart incRevisions = delegate() {
+                                ListViewItem item = listView_files.Items[existingIndex];
+                                int count = int.Parse(item.SubItems[0].Text) + 1;
+                                item.SubItems[0].Text = count.ToString();
+                            };
 
                             Invoke(incRevisions);
                         } else {
@@ -298,12 +295,9 @@ namespace ArchManagerNs {
                     // The handle is closed only when it was opened, meaning it is non-zero.
                     _archive.CloseFileObject(handle);
 
-                    ThreadStart resizeColumn = null;
-                    if (resizeColumn == null) {
-                        resizeColumn = delegate() {
-                            listView_files.Columns[listView_files.Columns.Count - 1].Width = -2;
-                        };
-                    }
+                    ThreadStart resizeColumn = delegate() {
+                        listView_files.Columns[listView_files.Columns.Count - 1].Width = -2;
+                    };
 
                     Invoke(resizeColumn);
                 }

@@ -128,8 +128,7 @@ namespace ArchManagerNs {
                     // close.
                     if(handle!=0) {
                         while(fileObject.IsValid) {
-                            TreeNode node = new TreeNode();
-                            node = treeView_folders.Nodes.Add(fileObject.Name);
+                            TreeNode node = treeView_folders.Nodes.Add(fileObject.Name);
                             // The placeholder child makes the node show an expand glyph. A null
                             // Tag marks it as not yet loaded.
                             node.Nodes.Add("\\");

@@ -182,7 +182,7 @@ namespace ArchManagerNs
             {
                 this.Invoke((ThreadStart)(() =>
                 {
-                    MessageBoxEx.Show((IWin32Window)this, string.Format(ProductResources.str_imported_merged_archives, Utility.Host.AMUser.ArchiveCount), Utility.ProductShortName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBoxEx.Show(this, string.Format(ProductResources.str_imported_merged_archives, Utility.Host.AMUser.ArchiveCount), Utility.ProductShortName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     ButtonStateNext |= WizardButtonState.Enabled;
                     ParentWizardForm.UpdateWizardForm( this );
                     this.Cursor = Cursors.Default;

@@ -304,7 +304,7 @@ namespace ArchManagerNs
             // Setting the index raises SelectedIndexChanged, which shows the daily panel. The
             // enableScheduleControls(false) call at the end hides it again until a run mode is
             // chosen.
-            comboBox_scheduleType.SelectedIndex = 1; // daily
+            comboBox_scheduleType.SelectedIndex = (int)scheduleIndexes.daily;
             // The unit order is the index used by convertFileSize and getRawFileSize.
             comboBox_fileSizeChangeUnits.Items.Add(ArchManagerNs.Resources.ProductResources.str_bytes);
             comboBox_fileSizeChangeUnits.Items.Add(ArchManagerNs.Resources.ProductResources.str_kb);

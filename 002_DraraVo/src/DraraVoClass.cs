@@ -492,7 +492,7 @@ namespace DraraVo
 
 		public void GetConnectionDetail(out IConnectionDetail cd)
 		{
-			cd = (IConnectionDetail)mCd;
+			cd = mCd;
 		}
 
         public void Activate(string AccessId, ref IDeviceDetail DeviceDetail)
@@ -502,14 +502,14 @@ namespace DraraVo
             deviceDetail.RetrySeconds = 0;
 
             bool bActivate = false;
-			int obhret = -1;
+			int obhret = OBHE_LocalFailure;
 			if (mCd.Configured)
 			{
                 string xml = "";
 
                 mCd.AccessId = AccessId;
 
-                if (DoLogin(ref obhret, ref xml) && (obhret == 0))
+                if (DoLogin(ref obhret, ref xml) && (obhret == OBHE_None))
                 {
                     try
                     {
@@ -532,7 +532,7 @@ namespace DraraVo
                     }
                     catch (Exception e)
                     {
-                        LogLine(String.Format("login exception: {0}", e.Message.ToString()));
+                        LogLine(String.Format("login exception: {0}", e.Message));
                     }
 				}
                 mCd.AccessId = "";
@@ -551,13 +551,13 @@ namespace DraraVo
             deviceDetail.RetrySeconds = 0;
 
             bool bLoggedIn = false;
-			int obhret = -1;
+			int obhret = OBHE_LocalFailure;
             mCd.SessionId = "";
             if (mCd.Configured)
 			{
 				string xml = "";
 
-                if (DoLogin(ref obhret, ref xml) && (obhret == 0))
+                if (DoLogin(ref obhret, ref xml) && (obhret == OBHE_None))
                 {
 					try
 					{
@@ -580,7 +580,7 @@ namespace DraraVo
 					}
 					catch (Exception e)
 					{
-						LogLine(String.Format("login exception: {0}", e.Message.ToString()));
+						LogLine(String.Format("login exception: {0}", e.Message));
 					}
 				}
 			}
@@ -594,13 +594,13 @@ namespace DraraVo
 		public bool Logout()
 		{
 			bool bLoggedOut = false;
-			int obhret = -1;
+			int obhret = OBHE_LocalFailure;
 			
 			if (mCd.Configured && (mCd.SessionId.Length == DraraVoClass.SESSION_ID_LENGTH)) 
             {
                 string xml = "";
 
-                if (DoLogout(ref obhret, ref xml) && (obhret == 0))
+                if (DoLogout(ref obhret, ref xml) && (obhret == OBHE_None))
                 {
 					try
 					{
@@ -619,7 +619,7 @@ namespace DraraVo
 					}
 					catch (Exception e)
 					{
-						LogLine(String.Format("logout exception: {0}", e.Message.ToString()));
+						LogLine(String.Format("logout exception: {0}", e.Message));
 					}
 				}
 			}
@@ -636,7 +636,7 @@ namespace DraraVo
 		public IStatsInfo GetStats()
 		{
 			bool bStats = false;
-			int obhret = -1;
+			int obhret = OBHE_LocalFailure;
 			StatsInfoClass statsInfo = new StatsInfoClass();
 			if (mCd.Configured && (mCd.SessionId.Length == DraraVoClass.SESSION_ID_LENGTH))
 			{
@@ -653,7 +653,7 @@ namespace DraraVo
                 string xml = "";
 				int nbytes = 0;
 
-                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && obhret == 0)
+                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && obhret == OBHE_None)
 				{
 					try
 					{
@@ -686,7 +686,7 @@ namespace DraraVo
 					}
 					catch (Exception e)
 					{
-						LogLine(String.Format("getstats exception: {0}", e.Message.ToString()));
+						LogLine(String.Format("getstats exception: {0}", e.Message));
 					}
 				}
 			}
@@ -700,7 +700,7 @@ namespace DraraVo
 
 		public bool UploadPiece(ref IFileHandle Handle, [In, MarshalAs(UnmanagedType.LPArray, SizeParamIndex=1)]byte[] Buffer, int Count)
 		{
-			int obhret = -1;
+			int obhret = OBHE_LocalFailure;
 			bool success = false;
 
             FileHandleClass fileHandle = Handle as FileHandleClass;
@@ -722,7 +722,7 @@ namespace DraraVo
                         fileHandle.Piece, fileHandle.Flags);
 
                 int nbytes = 0;
-                if (sendCommand(url, s, Buffer, null, ref obhret, ref xml, null, ref nbytes) && (obhret == 0))
+                if (sendCommand(url, s, Buffer, null, ref obhret, ref xml, null, ref nbytes) && (obhret == OBHE_None))
 				{
 					try
 					{
@@ -747,7 +747,7 @@ namespace DraraVo
 					}
 					catch (Exception e)
 					{
-						LogLine(String.Format("uploadpiece exception: {0}", e.Message.ToString()));
+						LogLine(String.Format("uploadpiece exception: {0}", e.Message));
 					}
 				}
 				else
@@ -767,7 +767,7 @@ namespace DraraVo
 		// iDraraVo.UploadFinalize
 		public bool UploadFinalize(ref IFileHandle Handle, ISyncDetail SyncDetail, string ClientXml)
 		{
-			int obhret = -1;
+			int obhret = OBHE_LocalFailure;
 			bool success = false;
 
             FileHandleClass fileHandle = Handle as FileHandleClass;
@@ -789,7 +789,7 @@ namespace DraraVo
                         fileHandle.Piece, SyncDetail.IsCancelled ? "1" : "0", SyncDetail.Flags, SyncDetail.SyncType);
                 int nbytes = 0;
 
-                if (sendCommand(url, s, null, ClientXml, ref obhret, ref xml, null, ref nbytes) && (obhret == 0))
+                if (sendCommand(url, s, null, ClientXml, ref obhret, ref xml, null, ref nbytes) && (obhret == OBHE_None))
 				{
 					try
 					{
@@ -810,7 +810,7 @@ namespace DraraVo
 					}
 					catch (Exception e)
 					{
-						LogLine(String.Format("uploadfinalize exception: {0}", e.Message.ToString()));
+						LogLine(String.Format("uploadfinalize exception: {0}", e.Message));
 					}
 				}
 				else
@@ -829,7 +829,7 @@ namespace DraraVo
 
 		public bool DownloadInitialize(ref IFileHandle Handle, ref string ClientXml)
 		{
-			int obhret = -1;
+			int obhret = OBHE_LocalFailure;
 			bool success = false;
 
             FileHandleClass fileHandle = Handle as FileHandleClass;
@@ -850,7 +850,7 @@ namespace DraraVo
 						this.mCd.ClientName, SecurityElement.Escape(fileHandle.Filename), 0, 0);
 				int nbytes = 0;
 
-                if (sendCommand(url, s, null, ClientXml, ref obhret, ref xml, null, ref nbytes) && (obhret == 0))
+                if (sendCommand(url, s, null, ClientXml, ref obhret, ref xml, null, ref nbytes) && (obhret == OBHE_None))
 				{
 					try
 					{
@@ -871,7 +871,7 @@ namespace DraraVo
 					}
 					catch (Exception e)
 					{
-						LogLine(String.Format("downloadinitialize exception: {0}", e.Message.ToString()));
+						LogLine(String.Format("downloadinitialize exception: {0}", e.Message));
 					}
 				}
 				else
@@ -891,7 +891,7 @@ namespace DraraVo
 		// iDraraVo.DownloadPiece
 		public bool DownloadPiece(ref IFileHandle Handle, [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex=1, ArraySubType=UnmanagedType.U1)]byte[] Buffer, int Count, out int BytesRead)
 		{
-			int obhret = -1;
+			int obhret = OBHE_LocalFailure;
 			bool success = false;
 
             FileHandleClass fileHandle = Handle as FileHandleClass;
@@ -913,7 +913,7 @@ namespace DraraVo
 						SecurityElement.Escape(fileHandle.mFilename), fileHandle.mFileId, fileHandle.mPiece);
 				int nbytes = 0;
 
-                if (sendCommand(url, s, null, null, ref obhret, ref xml, Buffer, ref nbytes) && (obhret == 0))
+                if (sendCommand(url, s, null, null, ref obhret, ref xml, Buffer, ref nbytes) && (obhret == OBHE_None))
 				{
 					try
 					{
@@ -933,7 +933,7 @@ namespace DraraVo
 					}
 					catch (Exception e)
 					{
-						LogLine(String.Format("downloadpiece exception: {0}", e.Message.ToString()));
+						LogLine(String.Format("downloadpiece exception: {0}", e.Message));
 					}
 				}
 				else
@@ -953,7 +953,7 @@ namespace DraraVo
 		// iDraraVo.GetFileInfo
 		public bool GetFileInfo(ref IFileHandle Handle, ref string Xml)
 		{
-			int obhret = -1;
+			int obhret = OBHE_LocalFailure;
 			bool success = false;
 
             FileHandleClass fileHandle = Handle as FileHandleClass;
@@ -974,7 +974,7 @@ namespace DraraVo
 						SecurityElement.Escape(fileHandle.mFilename), fileHandle.mPiece, 0);
 				int nbytes = 0;
 
-                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && (obhret == 0))
+                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && (obhret == OBHE_None))
 				{
 					try
 					{
@@ -995,7 +995,7 @@ namespace DraraVo
 					}
 					catch (Exception e)
 					{
-						LogLine(String.Format("getfileinfo exception: {0}", e.Message.ToString()));
+						LogLine(String.Format("getfileinfo exception: {0}", e.Message));
 					}
 				}
 				else
@@ -1015,7 +1015,7 @@ namespace DraraVo
 		// iDraraVo.GetFolderInfo
 		public bool GetFolderInfo(ref IFileHandle Handle, ref string Xml)
 		{
-			int obhret = -1;
+			int obhret = OBHE_LocalFailure;
 			bool success = false;
 
             FileHandleClass fileHandle = Handle as FileHandleClass;
@@ -1036,7 +1036,7 @@ namespace DraraVo
 						SecurityElement.Escape(fileHandle.mFilename), fileHandle.mPiece, 0);
 				int nbytes = 0;
 
-                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && (obhret == 0))
+                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && (obhret == OBHE_None))
 				{
 					try
 					{
@@ -1057,7 +1057,7 @@ namespace DraraVo
 					}
 					catch (Exception e)
 					{
-						LogLine(String.Format("getfolderinfo exception: {0}", e.Message.ToString()));
+						LogLine(String.Format("getfolderinfo exception: {0}", e.Message));
 					}
 				}
 				else
@@ -1076,7 +1076,7 @@ namespace DraraVo
 
 		public bool DeleteFileObject(ref IFileHandle Handle)
 		{
-            int obhret = -1;
+            int obhret = OBHE_LocalFailure;
             bool success = false;
 
             FileHandleClass fileHandle = Handle as FileHandleClass;
@@ -1097,7 +1097,7 @@ namespace DraraVo
 						SecurityElement.Escape(fileHandle.Filename));
                 int nbytes = 0;
 
-                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && (obhret == 0))
+                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && (obhret == OBHE_None))
 				{
 					try
 					{
@@ -1115,7 +1115,7 @@ namespace DraraVo
 					}
 					catch (Exception e)
 					{
-						LogLine(String.Format("deletefile exception: {0}", e.Message.ToString()));
+						LogLine(String.Format("deletefile exception: {0}", e.Message));
 					}
 				}
 				else
@@ -1134,7 +1134,7 @@ namespace DraraVo
 		// IDraraVo.DeleteFolder
 		public bool DeleteFolder(ref IFileHandle Handle)
 		{
-			int obhret = -1;
+			int obhret = OBHE_LocalFailure;
 			bool success = false;
 
             FileHandleClass fileHandle = Handle as FileHandleClass;
@@ -1155,7 +1155,7 @@ namespace DraraVo
 						SecurityElement.Escape(fileHandle.Filename));
 				int nbytes = 0;
 
-                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && (obhret == 0))
+                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && (obhret == OBHE_None))
 				{
 					try
 					{
@@ -1173,7 +1173,7 @@ namespace DraraVo
 					}
 					catch (Exception e)
 					{
-						LogLine(String.Format("deletefolder exception: {0}", e.Message.ToString()));
+						LogLine(String.Format("deletefolder exception: {0}", e.Message));
 					}
 				}
 				else
@@ -1191,7 +1191,7 @@ namespace DraraVo
 
 		public bool RenameFileObject(ref IFileHandle Handle, string NewFilename)
 		{
-			int obhret = -1;
+			int obhret = OBHE_LocalFailure;
 			bool success = false;
 
             FileHandleClass fileHandle = Handle as FileHandleClass;
@@ -1212,7 +1212,7 @@ namespace DraraVo
 						SecurityElement.Escape(fileHandle.Filename), SecurityElement.Escape(NewFilename));
 				int nbytes = 0;
 
-                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && (obhret == 0))
+                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && (obhret == OBHE_None))
 				{
 					try
 					{
@@ -1230,7 +1230,7 @@ namespace DraraVo
 					}
 					catch (Exception e)
 					{
-						LogLine(String.Format("renamefile exception: {0}", e.Message.ToString()));
+						LogLine(String.Format("renamefile exception: {0}", e.Message));
 					}
 				}
 				else
@@ -1249,7 +1249,7 @@ namespace DraraVo
 
 		public bool RenameFolder(ref IFileHandle Handle, string NewFoldername)
 		{
-			int obhret = -1;
+			int obhret = OBHE_LocalFailure;
 			bool success = false;
 
             FileHandleClass fileHandle = Handle as FileHandleClass;
@@ -1270,7 +1270,7 @@ namespace DraraVo
 						SecurityElement.Escape(fileHandle.Filename), SecurityElement.Escape(NewFoldername));
 				int nbytes = 0;
 
-                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && (obhret == 0))
+                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && (obhret == OBHE_None))
 				{
 					try
 					{
@@ -1288,7 +1288,7 @@ namespace DraraVo
 					}
 					catch (Exception e)
 					{
-						LogLine(String.Format("renamefolder exception: {0}", e.Message.ToString()));
+						LogLine(String.Format("renamefolder exception: {0}", e.Message));
 					}
 				}
 				else
@@ -1307,7 +1307,7 @@ namespace DraraVo
 		// IDraraVo.SyncDatabase
 		public bool SyncDatabase(ref IFileHandle Handle, string AckId, bool bRequestSync, bool bForceResync, ref string Xml)
 		{
-			int obhret = -1;
+			int obhret = OBHE_LocalFailure;
 			bool success = false;
 
             FileHandleClass fileHandle = Handle as FileHandleClass;
@@ -1329,7 +1329,7 @@ namespace DraraVo
 
                 int nbytes = 0;
 				
-                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && (obhret == 0))
+                if (sendCommand(url, s, null, null, ref obhret, ref xml, null, ref nbytes) && (obhret == OBHE_None))
 				{
 					try
 					{
@@ -1346,7 +1346,7 @@ namespace DraraVo
 					}
 					catch (Exception e)
 					{
-						LogLine(String.Format("syncdatabase exception: {0}", e.Message.ToString()));
+						LogLine(String.Format("syncdatabase exception: {0}", e.Message));
 					}
 				}
 				else
