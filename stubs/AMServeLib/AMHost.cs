@@ -324,7 +324,7 @@ namespace AMServeLib
                     for (int i = 0; i < 8; i++)
                     {
                         DateTime day = at.AddDays(i);
-                        if (day >= start && job.get_ScheduleDayOfWeek((DayOfWeekType)(int)day.DayOfWeek))
+                        if (day >= start && job.get_ScheduleDayOfWeek((DayOfWeekType)day.DayOfWeek))
                             return day;
                     }
                     return null;
