@@ -83,8 +83,8 @@ namespace DraraVo
             } 
 		} 
 
-		// key hash
-		private byte[] KeyHash(string key) 
+		// key bytes
+		private byte[] KeyBytes(string key) 
         { 
 			byte[] bytes = Encoding.UTF8.GetBytes(key);
 			return bytes;
@@ -161,7 +161,7 @@ namespace DraraVo
 					this.mCd.HostName, this.mCd.Username, this.mCd.Password, this.mCd.AccessId, this.mCd.DeviceId, 0);
 			byte[] header = BuildPELTEFENHeader();
 			byte[] errHolder = BuildPELTEFENError();
-			byte[] hostkey = KeyHash(this.mCd.HostId);
+			byte[] hostkey = KeyBytes(this.mCd.HostId);
 			byte[] payload = System.Text.Encoding.Unicode.GetBytes(s);
 
 			// encrypt with Rijndael, 256-bit key and block
@@ -175,8 +175,8 @@ namespace DraraVo
 
                 string iv = (this.mCd.AccessId != null && this.mCd.AccessId.Length > 0) ? ExtendAccessId(this.mCd.AccessId).Substring(0, 32)
                             : ((this.mCd.Password.Length >= 32) ?  this.mCd.Password.Substring(0, 32) : ExtendPasswordHash().Substring(0, 32));
-                enc.Key = KeyHash(this.mCd.HostId.Substring(0, 32));
-                enc.IV = KeyHash(iv);
+                enc.Key = KeyBytes(this.mCd.HostId.Substring(0, 32));
+                enc.IV = KeyBytes(iv);
 
                 encrypted = EncryptBytes(enc, payload);
 			}
@@ -255,7 +255,7 @@ namespace DraraVo
 						this.mCd.HostName, this.mCd.Username, this.mCd.SessionId, this.mCd.DeviceId);
 				byte[] header = BuildPELTEFENHeader();
 				byte[] errHolder = BuildPELTEFENError();
-				byte[] sesskey = KeyHash(this.mCd.SessionId);
+				byte[] sesskey = KeyBytes(this.mCd.SessionId);
 				byte[] payload = System.Text.Encoding.Unicode.GetBytes(s);
 				byte[] payloadsize = BitConverter.GetBytes(payload.Length);
 				ObfuscateData(payload, 0, (uint)payload.Length, sesskey, (uint)sesskey.Length);
@@ -302,7 +302,7 @@ namespace DraraVo
                                 int cb = BitConverter.ToInt32(data, 8);
                                 if (cb < count) 
                                 {
-                                    sesskey = KeyHash(this.mCd.HostId);
+                                    sesskey = KeyBytes(this.mCd.HostId);
                                     ObfuscateData(data, 
                                         (uint)(header.Length + errHolder.Length + 4),
                                         (uint)cb,
@@ -345,7 +345,7 @@ namespace DraraVo
 			{
 				byte[] header = BuildPELTEFENHeader();
 				byte[] errHolder = BuildPELTEFENError();
-				byte[] sesskey = KeyHash(this.mCd.SessionId);
+				byte[] sesskey = KeyBytes(this.mCd.SessionId);
 				byte[] spayload = Encoding.Unicode.GetBytes(ssPayload);
 				byte[] payloadsize = BitConverter.GetBytes(spayload.Length);
 
